@@ -1,0 +1,17 @@
+namespace Xbox_360_Test_One
+{
+#if WINDOWS || XBOX
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        static void Main(string[] args)
+        {
+            using (Game1 game = new Game1()) {
+                game.Run();
+            }
+        }
+    }
+#endif
+}

@@ -1,6 +1,3 @@
-using Cell_Phone;
-using False_Hope_Activation;
-using False_Hope_Sets;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;

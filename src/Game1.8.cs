@@ -9,6 +9,7 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using System.IO.IsolatedStorage;
 using Microsoft.Xna.Framework.Storage;
+using gLogic = Xbox_360_Test_One.gameLogic;
 namespace Xbox_360_Test_One
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game

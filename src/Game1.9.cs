@@ -15,13 +15,6 @@ namespace Xbox_360_Test_One
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        private const int DEFAULT_LOGIC_COUNT = 50; // 50
-        private const int GAME_IMAGE_COUNT = 147; // 147
-        private Vector3 camera;
-        private gameWorld world;
-        private gameEditor editor;
-        private Random rand;
-
         /// <summary>
         /// Converts both IDs and "real values" from various editor quantities, such as sounds, and displays 
         /// to a MULTITUDE of string definitions

@@ -39,6 +39,19 @@ namespace Xbox_360_Test_One {
 		private const int EDITOR_GLOBALLOGIC = 8;
 		private const int EDITOR_EXIT        = 9;
 		private const int EDITOR_LOCALLOGIC  = 10;
+		private const int STATE_MENU         = MAIN_MENU;
+		private const int STATE_PLAY         = GAME_MODE;
+		private const int STATE_EDIT         = GAMEEDITOR;
+		private const int STATE_TEST         = TEST_EDITOR;
+		private const int EM_TILE            = EDITOR_TILE;
+		private const int EM_OBJECT          = EDITOR_OBJECT;
+		private const int EM_MAP             = EDITOR_EDITMAP;
+		private const int EM_MAP_ARRIVE      = EDITOR_GLOBALLOGIC;
+		private const int EM_OBJ_ARRIVE      = EDITOR_LOCALLOGIC;
+		private const int INDEX_CONTROLLER_1 = 0;
+		private const int INDEX_CONTROLLER_2 = 1;
+		private const int INDEX_CONTROLLER_3 = 2;
+		private const int INDEX_CONTROLLER_4 = 3;
 		private const int GAME_IMAGE_COUNT   = 147;
 		private const int DEFAULT_ERROR_TIMER= 250;
 		private const int SOUND_COUNT		= 21;
@@ -110,13 +123,13 @@ namespace Xbox_360_Test_One {
 
 		private Texture2D purchaseBanner;
 
-		private int nextMap = -1;
-		private int prevMap = -1;
-		private int addMap = -1;
-		private int copyMap = -1;
-		private int deleteMap = -1;
-		private int enterTestMode = -1;
-		private int exitTestMode = -1;
+		private int nextMap = 0;
+		private int prevMap = 0;
+		private int addMap = 0;
+		private int copyMap = 0;
+		private int deleteMap = 0;
+		private int enterTestMode = 0;
+		private int exitTestMode = 0;
 
 		private Texture2D[] gameTex = new Texture2D[GAME_IMAGE_COUNT];
 
@@ -317,7 +330,7 @@ namespace Xbox_360_Test_One {
 			ICollection<string> files = Directory.GetFiles(container.Path);
 			foreach (string g in files) {
 				if (fileNameCounter < 100) {
-					int d = g.LastIndexOf('\\');
+					int d = g.LastIndexOf(Path.DirectorySeparatorChar);
 					string fName = g.Remove(0, d + 1);
 					fileNameList[fileNameCounter] = fName;
 				}
@@ -415,55 +428,55 @@ namespace Xbox_360_Test_One {
 			}
 			StorageContainer container = device2.OpenContainer("VC Storage");
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\akinotoki.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/akinotoki.dem");
 			dest = Path.Combine(container.Path, "VC-AkiNoToki");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\rpgdemo.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/rpgdemo.dem");
 			dest = Path.Combine(container.Path, "VC-RpgDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\town.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/town.dem");
 			dest = Path.Combine(container.Path, "VC-TownDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\hud.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/hud.dem");
 			dest = Path.Combine(container.Path, "VC-HudDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\cutscene.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/cutscene.dem");
 			dest = Path.Combine(container.Path, "VC-CutsceneDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\platformdemo.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/platformdemo.dem");
 			dest = Path.Combine(container.Path, "VC-PlatformDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\complexplatformer.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/complexplatformer.dem");
 			dest = Path.Combine(container.Path, "VC-ScrollerDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\shooter.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/shooter.dem");
 			dest = Path.Combine(container.Path, "VC-ShooterDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\menudemo.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/menudemo.dem");
 			dest = Path.Combine(container.Path, "VC-MenuDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\crate.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/crate.dem");
 			dest = Path.Combine(container.Path, "VC-CrateDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\paddles.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/paddles.dem");
 			dest = Path.Combine(container.Path, "VC-PaddlesDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\breakfree.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/breakfree.dem");
 			dest = Path.Combine(container.Path, "VC-BreakDemo");
 			File.Copy(source, dest, true);
 
-			source = Path.Combine(StorageContainer.TitleLocation, "content\\demos\\textscroll.dem");
+			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/textscroll.dem");
 			dest = Path.Combine(container.Path, "VC-TextDemo");
 			File.Copy(source, dest, true);
 

@@ -108,6 +108,15 @@ namespace Xbox_360_Test_One
             return mapLastOn;
         }
 
+        /// <summary>
+        /// Editor modes that open the sentence editors
+        /// </summary>
+        public static class EditorModes
+        {
+            public const int GLOBAL_LOGIC = 8;
+            public const int LOCAL_LOGIC = 10;
+        }
+
         private int editorMode;
         private Vector2 currentTile;
         private int currentObject;

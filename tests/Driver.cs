@@ -1,0 +1,176 @@
+extern alias Game;
+
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+using Game::Xbox_360_Test_One;
+using GamePad = Game::Microsoft.Xna.Framework.Input.GamePad;
+using Guide = Game::Microsoft.Xna.Framework.GamerServices.Guide;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Xbox_360_Test_One.Tests
+{
+    /// <summary>
+    /// Runs the real Game1 frame by frame under a temp storage device, with the keyboard pad
+    /// of the controller stand-in pressed by the test.
+    /// </summary>
+    sealed class Driver : IDisposable
+    {
+        public readonly Game1 Game;
+        public readonly string Storage;
+        private readonly HashSet<Keys> held = new HashSet<Keys>();
+
+        public Driver()
+        {
+            Storage = Path.Combine(Path.GetTempPath(), "storage-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("STORAGE_DEVICE_ROOT", Storage);
+            Guide.SimulateTrialMode = true;
+            GamePad.KeyboardSource = () => new KeyboardState(held.ToArray());
+            Game = new Game1();
+            Game.IsFixedTimeStep = false;
+            Game.InactiveSleepTime = TimeSpan.Zero;
+            Frame();
+        }
+
+        public string Container
+        {
+            get { return Path.Combine(Storage, "VC Storage"); }
+        }
+
+        public void Frame(int count = 1)
+        {
+            for (int i = 0; i < count; i++)
+                Game.RunOneFrame();
+        }
+
+        /// <summary>
+        /// Runs frames until the condition holds, failing after the limit.
+        /// </summary>
+        public void Until(Func<bool> condition, int limit = 1000)
+        {
+            for (int i = 0; i < limit && !condition(); i++)
+                Frame();
+            Assert.True(condition(), "condition not reached in " + limit + " frames");
+        }
+
+        public void Hold(params Keys[] keys)
+        {
+            held.UnionWith(keys);
+        }
+
+        public void Release()
+        {
+            held.Clear();
+        }
+
+        /// <summary>
+        /// Holds the keys for one frame, then lets go for one.
+        /// </summary>
+        public void Press(params Keys[] keys)
+        {
+            Hold(keys);
+            Frame();
+            Release();
+            Frame();
+        }
+
+        /// <summary>
+        /// Steers the pointer with the left stick until it is within one step of (x, y).
+        /// </summary>
+        public void PointAt(float x, float y)
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                Vector2 pos = Pointer;
+                Release();
+                if (pos.X < x - 8) Hold(Keys.Right);
+                if (pos.X > x + 8) Hold(Keys.Left);
+                if (pos.Y < y - 8) Hold(Keys.Down);
+                if (pos.Y > y + 8) Hold(Keys.Up);
+                if (held.Count == 0)
+                    return;
+                Frame();
+            }
+            Release();
+            Assert.Fail("pointer did not reach " + x + "," + y);
+        }
+
+        public void Click(float x, float y, params Keys[] keys)
+        {
+            PointAt(x, y);
+            Press(keys.Length == 0 ? new[] { Keys.A } : keys);
+        }
+
+        public Vector2 Pointer
+        {
+            get { return Get<gameObject>("mousePointer").getPos(); }
+        }
+
+        public int State
+        {
+            get { return Get<int>("gameState"); }
+        }
+
+        public int Menu
+        {
+            get { return Get<menuShell>("menuUI").getCurMenu(); }
+        }
+
+        public gameWorld World
+        {
+            get { return Get<gameWorld>("world"); }
+        }
+
+        public gameEditor Editor
+        {
+            get { return Get<gameEditor>("editor"); }
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)Field(name).GetValue(Game);
+        }
+
+        public void Set(string name, object value)
+        {
+            Field(name).SetValue(Game, value);
+        }
+
+        public object Call(string name, params object[] args)
+        {
+            return typeof(Game1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Game, args);
+        }
+
+        private static FieldInfo Field(string name)
+        {
+            return typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
+        /// <summary>
+        /// From the start: B closes the welcome help, A skips the splash screens, Start picks
+        /// the storage device and menu 1 shows.
+        /// </summary>
+        public void ToMenu1()
+        {
+            Press(Keys.B);
+            Press(Keys.A);
+            Until(() => State == 0);
+            Press(Keys.Enter);
+            Until(() => Menu == 1);
+        }
+
+        public void Dispose()
+        {
+            Release();
+            Game.Dispose();
+            if (Directory.Exists(Storage))
+                Directory.Delete(Storage, true);
+        }
+    }
+}

@@ -54,7 +54,9 @@ namespace Microsoft.Xna.Framework.Media
             int height = input.ReadInt32();
             IGraphicsDeviceService graphics = (IGraphicsDeviceService)input.ContentManager.ServiceProvider.GetService(typeof(IGraphicsDeviceService));
             Texture2D frame = new Texture2D(graphics.GraphicsDevice, width, height);
-            frame.SetData(new Color[width * height]);
+            Color[] pixels = new Color[width * height];
+            Array.Fill(pixels, Color.Black);
+            frame.SetData(pixels);
             return new Video(frame);
         }
     }

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 using Game::Xbox_360_Test_One;
@@ -32,6 +33,10 @@ namespace Xbox_360_Test_One.Tests
             Environment.SetEnvironmentVariable("STORAGE_DEVICE_ROOT", Storage);
             Guide.SimulateTrialMode = true;
             GamePad.KeyboardSource = () => new KeyboardState(held.ToArray());
+            // a disposed Game shuts the sound system down but leaves it marked as up: bring it
+            // up again for the next Game
+            typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+            SoundEffect.Initialize();
             Game = new Game1();
             Game.IsFixedTimeStep = false;
             Game.InactiveSleepTime = TimeSpan.Zero;
@@ -70,14 +75,15 @@ namespace Xbox_360_Test_One.Tests
         }
 
         /// <summary>
-        /// Holds the keys for one frame, then lets go for one.
+        /// Holds the keys for one frame, then lets go for two (a frame that ends early keeps
+        /// the press pending until the next).
         /// </summary>
         public void Press(params Keys[] keys)
         {
             Hold(keys);
             Frame();
             Release();
-            Frame();
+            Frame(2);
         }
 
         /// <summary>

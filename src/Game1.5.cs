@@ -706,11 +706,12 @@ namespace Xbox_360_Test_One
                     {
                         // After a step, input waits 20 / speed frames using integer division:
                         // speed 1 waits 21 frames, 2 waits 11, 3 waits 7, and from 21 upward it
-                        // waits 1. Each repeat raises the speed. The return skips the rest of
-                        // Update for the frame.
+                        // waits 1. Each repeat raises the speed. The A press that opened the
+                        // selector is held until A is let go, so it cannot close it again. The
+                        // return skips the rest of Update for the frame.
                         if (buttonPressed[i])
                         {
-                            if (thumbStickCounter > 20 / thumbStickSpeedCounter[i])
+                            if (thumbStickCounter > 20 / thumbStickSpeedCounter[i] && GamePad.GetState(playerIndex).Buttons.A == ButtonState.Released)
                             {
                                 thumbStickSpeedCounter[i]++;
                                 thumbStickCounter = 0;

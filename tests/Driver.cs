@@ -171,6 +171,43 @@ namespace Xbox_360_Test_One.Tests
             Until(() => Menu == 1);
         }
 
+        /// <summary>
+        /// Menu 3, Create New Game, the name on the keyboard's line: the editor opens.
+        /// </summary>
+        public void ToEditor(string name)
+        {
+            ToMenu1();
+            Click(250, 370);
+            Console.SetIn(new StringReader(name + "\n"));
+            Click(337, 407);
+            Until(() => State == 4);
+        }
+
+        /// <summary>
+        /// On menu 2 or 3: scrolls the list to the file and picks its row.
+        /// </summary>
+        public void SelectFile(string name)
+        {
+            int index = Array.IndexOf(Get<string[]>("fileNameList"), name);
+            Assert.True(index >= 0, name + " is not listed");
+            while (index - Get<int>("firstFile") > 9)
+                Click(830, 600);
+            Click(890, 265 + 30 * (index - Get<int>("firstFile")));
+            Assert.Equal(index, Get<int>("selectedFile"));
+        }
+
+        /// <summary>
+        /// Menu 2, the file, Begin Game: the game plays.
+        /// </summary>
+        public void Play(string name)
+        {
+            ToMenu1();
+            Click(250, 260);
+            SelectFile(name);
+            Click(337, 337);
+            Assert.Equal(1, State);
+        }
+
         public void Dispose()
         {
             Release();

@@ -12,7 +12,6 @@ namespace Microsoft.Xna.Framework.Input
 {
     public struct GamePadCapabilities
     {
-        public bool IsConnected { get; internal set; }
         public GamePadType GamePadType { get; internal set; }
     }
 
@@ -60,16 +59,9 @@ namespace Microsoft.Xna.Framework.Input
         {
             GamePadCapabilities capabilities = new GamePadCapabilities();
             if (keyboardPad(playerIndex))
-            {
-                capabilities.IsConnected = true;
                 capabilities.GamePadType = GamePadType.GamePad;
-            }
             else
-            {
-                Real.GamePadCapabilities real = Real.GamePad.GetCapabilities(playerIndex);
-                capabilities.IsConnected = real.IsConnected;
-                capabilities.GamePadType = real.GamePadType;
-            }
+                capabilities.GamePadType = Real.GamePad.GetCapabilities(playerIndex).GamePadType;
             return capabilities;
         }
 

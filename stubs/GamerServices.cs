@@ -77,7 +77,6 @@ namespace Microsoft.Xna.Framework.GamerServices
 
     public enum GamerPresenceMode
     {
-        None = 0,
     }
 
     public sealed class GamerPresence

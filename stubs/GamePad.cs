@@ -31,8 +31,9 @@ namespace Microsoft.Xna.Framework.Input
 
         public static GamePadState GetState(PlayerIndex playerIndex)
         {
-            if (!keyboardPad(playerIndex))
-                return Real.GamePad.GetState(playerIndex);
+            GamePadState real = Real.GamePad.GetState(playerIndex);
+            if (playerIndex != PlayerIndex.One || real.IsConnected)
+                return real;
 
             KeyboardState keys = KeyboardSource();
             Buttons buttons = 0;

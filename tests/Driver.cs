@@ -143,16 +143,6 @@ namespace Xbox_360_Test_One.Tests
             return (T)Field(name).GetValue(Game);
         }
 
-        public void Set(string name, object value)
-        {
-            Field(name).SetValue(Game, value);
-        }
-
-        public object Call(string name, params object[] args)
-        {
-            return typeof(Game1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Game, args);
-        }
-
         private static FieldInfo Field(string name)
         {
             return typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);

@@ -23,10 +23,10 @@ namespace Xbox_360_Test_One
         {
             Rectangle displayRect = new Rectangle();
             
-            // BackToFront sorting with no explicit depth leaves draw order to the batch, so the
-            // mouse pointer drawn last is only guaranteed on top through the comment's intent;
-            // keep every Draw inside this Begin/End pair.
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.BackToFront, SaveStateMode.None, SpriteScale);
+            // Every sprite is drawn at the same depth, so the batch keeps the call order: the map
+            // first and the mouse pointer drawn last on top; keep every Draw inside this Begin/End
+            // pair.
+            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None, SpriteScale);
 
             //Display the Map
             for (int i = 0; i < world.gMap[world.getCurrentMap()].getTileSizeW(); i++)

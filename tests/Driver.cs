@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 using Game::Xbox_360_Test_One;
@@ -111,6 +112,31 @@ namespace Xbox_360_Test_One.Tests
         {
             PointAt(x, y);
             Press(keys.Length == 0 ? new[] { Keys.A } : keys);
+        }
+
+        /// <summary>
+        /// Draws one frame into a picture and counts its white (text) pixels inside the area,
+        /// given on the game's 1280x720 screen.
+        /// </summary>
+        public int WhiteIn(Rectangle area)
+        {
+            GraphicsDevice device = Game.GraphicsDevice;
+            int width = device.PresentationParameters.BackBufferWidth;
+            int height = device.PresentationParameters.BackBufferHeight;
+            using (RenderTarget2D target = new RenderTarget2D(device, width, height))
+            {
+                device.SetRenderTarget(target);
+                typeof(Game1).GetMethod("Draw", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Game, new object[] { new GameTime() });
+                device.SetRenderTarget(null);
+                Color[] pixels = new Color[width * height];
+                target.GetData(pixels);
+                int count = 0;
+                for (int y = area.Top * height / 720; y < area.Bottom * height / 720; y++)
+                    for (int x = area.Left * width / 1280; x < area.Right * width / 1280; x++)
+                        if (pixels[y * width + x] == Color.White)
+                            count++;
+                return count;
+            }
         }
 
         public Vector2 Pointer

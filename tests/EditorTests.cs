@@ -2,7 +2,9 @@ extern alias Game;
 
 using System;
 using System.IO;
+using System.IO.Pipes;
 using System.Linq;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -37,6 +39,8 @@ namespace Xbox_360_Test_One.Tests
             using (Driver d = new Driver())
             {
                 d.ToEditor("Tiles");
+                // the help text is drawn over the bottom panel, at the same depth
+                Assert.True(d.WhiteIn(new Rectangle(50, 560, 1150, 120)) > 0);
                 d.Click(640, 360);
                 Assert.Equal(1, d.Editor.getEditorMode());
                 Assert.Equal(new Microsoft.Xna.Framework.Vector2(4, 2), d.Editor.getCurrentTile());

@@ -46,7 +46,8 @@ namespace Xbox_360_Test_One
         public gameMap Clone()
         {
             // Copies only the live objects, the tiles inside tileSizeW by tileSizeH, and the live
-            // sentences. Everything else in the new map keeps constructor defaults.
+            // sentences, with their counts and the map size. Everything else in the new map keeps
+            // constructor defaults.
             gameMap newMap = new gameMap();
             for (int i = 0; i < objectCount; i++)
             {
@@ -65,6 +66,10 @@ namespace Xbox_360_Test_One
             {
                 newMap.gLogic[i] = this.gLogic[i].Clone();
             }
+            newMap.objectCount = objectCount;
+            newMap.logicCount = logicCount;
+            newMap.tileSizeW = tileSizeW;
+            newMap.tileSizeH = tileSizeH;
 
             return newMap;
         }
@@ -188,10 +193,12 @@ namespace Xbox_360_Test_One
         /// <returns>If object was created</returns>
         public bool addObject(int x, int y, Microsoft.Xna.Framework.Graphics.Texture2D tex)
         {
-            // Fills the next free slot in place, reusing its existing gameObject. Returns false
-            // without change when the capacity check fails. New objects are always 150 by 150.
+            // Fills the next free slot with a new gameObject, so nothing of an object deleted or
+            // moved out of that slot is kept. Returns false without change when the capacity check
+            // fails. New objects are always 150 by 150.
             if (objectCount + 1 < DEFAULT_OBJECT_COUNT)
             {
+                gObject[objectCount] = new gameObject();
                 gObject[objectCount].setPos(x, y);
                 gObject[objectCount].setSize(150, 150);
                 gObject[objectCount].objTex = tex;
@@ -222,7 +229,7 @@ namespace Xbox_360_Test_One
             // replacing it with Clone, so the gLogic array in that slot is reused.
             if (obj < objectCount && objectCount + 1 < DEFAULT_OBJECT_COUNT)
             {
-                gObject[objectCount].setPos(gObject[obj].getPosX(), gObject[obj].getPosY());
+                gObject[objectCount].setPos(gObject[obj].getPos().X, gObject[obj].getPos().Y);
                 gObject[objectCount].setSize(gObject[obj].getSize().X, gObject[obj].getSize().Y);
                 gObject[objectCount].setTexIdent(gObject[obj].getTexIdent());
                 gObject[objectCount].objTex = gObject[obj].objTex;
@@ -261,7 +268,7 @@ namespace Xbox_360_Test_One
                     }
                 }
                 // Places the copy 50 pixels right and down from the source. A source at (100.6,
-                // 40) was truncated to (100, 40), so the copy lands at (150, 90).
+                // 40) gives a copy at (150.6, 90).
                 gObject[objectCount].setPos(gObject[objectCount].getPos().X + 50.0f, gObject[objectCount].getPos().Y + 50.0f);
                 objectCount++;
             }
@@ -287,7 +294,7 @@ namespace Xbox_360_Test_One
                 // stays at its index.
                 for (int i = obj; i < objectCount-1; i++)
                 {
-                    gObject[i].setPos(gObject[i + 1].getPosX(), gObject[i + 1].getPosY());
+                    gObject[i].setPos(gObject[i + 1].getPos().X, gObject[i + 1].getPos().Y);
                     gObject[i].setSize(gObject[i + 1].getSize().X, gObject[i + 1].getSize().Y);
                     gObject[i].setTexIdent(gObject[i + 1].getTexIdent());
                     gObject[i].objTex = gObject[i + 1].objTex;
@@ -298,7 +305,9 @@ namespace Xbox_360_Test_One
                     gObject[i].setScore(gObject[i + 1].getScore());
                     gObject[i].setLayer(gObject[i + 1].getLayer());
                     // Only the next object's in-use sentences are copied. Slots above its
-                    // logicCount keep whatever this object had there.
+                    // logicCount keep whatever this object had there. As in copyObject, slot 1 of
+                    // a sentence whose slot 0 is 0-5 or 32-33 points at the object itself, so it
+                    // follows the object to its new index.
                     for (int j = 0; j < gObject[i + 1].getLogicCount(); j++)
                     {
                         gObject[i].gLogic[j].setExecuted(gObject[i + 1].gLogic[j].getExecuted());
@@ -306,6 +315,11 @@ namespace Xbox_360_Test_One
                         for (int k = 0; k < 10; k++)
                         {
                             gObject[i].gLogic[j].setLogicId(k, gObject[i + 1].gLogic[j].getLogicId(k));
+                        }
+                        if ((gObject[i].gLogic[j].getLogicId(0) >= 0 && gObject[i].gLogic[j].getLogicId(0) <= 5)
+                                || (gObject[i].gLogic[j].getLogicId(0) >= 32 && gObject[i].gLogic[j].getLogicId(0) <= 33))
+                        {
+                            gObject[i].gLogic[j].setLogicId(1, i);
                         }
                     }
                 }

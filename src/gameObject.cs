@@ -52,9 +52,9 @@ namespace Xbox_360_Test_One
             // by reference and shared. Only the first logicCount sentences are copied; the rest
             // keep constructor defaults.
             gameObject newObj= new gameObject();
-            // Goes through getPosX and getPosY, which truncate. A position of (12.7, 3.2) is
-            // copied as (12, 3).
-            newObj.setPos(this.getPosX(), this.getPosY());
+            // Takes the whole position, not getPosX and getPosY, which truncate: (12.7, 3.2) stays
+            // (12.7, 3.2).
+            newObj.setPos(this.getPos().X, this.getPos().Y);
             newObj.setSize(this.getSize().X, this.getSize().Y);
             newObj.objTex = this.objTex;
             newObj.texIdent = this.texIdent;

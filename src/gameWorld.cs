@@ -225,10 +225,12 @@ namespace Xbox_360_Test_One
                     {
                         for (int k = 0; k < 10; k++)
                         {
-                            // Only the ids of map sentences are copied here. Their executed flag
-                            // and time are not.
+                            // The ids of map sentences are copied here, then their executed flag
+                            // and time.
                             gMap[i].gLogic[j].setLogicId(k, gMap[i + 1].gLogic[j].getLogicId(k));
                         }
+                        gMap[i].gLogic[j].setExecuted(gMap[i + 1].gLogic[j].getExecuted());
+                        gMap[i].gLogic[j].setExecutedTime(gMap[i + 1].gLogic[j].getExecutedTime());
                     }
                     // Counts and sizes are copied after the arrays, so the moved map reports the
                     // same used area as its source.

@@ -46,6 +46,7 @@ namespace Xbox_360_Test_One.Tests
         public void DeletedObjectsCloseTheGapAndTheCapacityIsKept()
         {
             gameMap map = mapWithObjects(10, 20, 30);
+            map.gObject[2].setLayer(3);
             map.gObject[2].setLogicCount(1);
             map.gObject[2].gLogic[0].setLogicId(6, 27);
             Assert.True(map.deleteObject(0));
@@ -53,7 +54,13 @@ namespace Xbox_360_Test_One.Tests
             Assert.Equal(20, map.gObject[0].getPosX());
             Assert.Equal(30, map.gObject[1].getPosX());
             Assert.Equal(27, map.gObject[1].gLogic[0].getLogicId(6));
+            Assert.Equal(1, map.gObject[1].gLogic[0].getLogicId(1));
             Assert.False(map.deleteObject(2));
+
+            Assert.True(map.addObject(40, 0, null));
+            Assert.Equal(0, map.gObject[2].getLayer());
+            Assert.Equal(0, map.gObject[2].getLogicCount());
+            Assert.Equal(2, map.gObject[2].gLogic[0].getLogicId(1));
 
             gameMap full = new gameMap();
             int added = 0;
@@ -125,9 +132,10 @@ namespace Xbox_360_Test_One.Tests
         }
 
         [Fact]
-        public void AClonedWorldKeepsItsOwnObjectsSentencesAndScores()
+        public void AClonedWorldOrMapKeepsItsOwnObjectsSentencesAndScores()
         {
             gameWorld world = new gameWorld();
+            world.gMap[0].setTileSizeW(30);
             world.gMap[0].addObject(5, 5, null);
             world.gMap[0].setLogicCount(1);
             world.gMap[0].gLogic[0].setLogicId(6, 13);
@@ -143,6 +151,12 @@ namespace Xbox_360_Test_One.Tests
             Assert.Equal(7, world.getGlobalScore(4));
             Assert.Equal("three", clone.getGamePhrase(3));
             Assert.Equal(1, clone.gMap[0].getObjectCount());
+
+            gameMap map = world.gMap[0].Clone();
+            Assert.Equal(1, map.getObjectCount());
+            Assert.Equal(1, map.getLogicCount());
+            Assert.Equal(30, map.getTileSizeW());
+            Assert.Equal(5, map.gObject[0].getPosX());
         }
     }
 }

@@ -348,8 +348,8 @@ namespace Xbox_360_Test_One
 
                 if (GameSaveRequested && result.IsCompleted)
                 {
-                    // Save waits until the guide has closed. The request flag is still cleared
-                    // below if the guide is visible, so the save is dropped rather than retried.
+                    // Save waits until the guide has closed: while the guide is visible the
+                    // request stays, and the save runs on a later frame.
                     if (!Guide.IsVisible)
                     {
                         // The selector result is only ended here when the held device is missing.
@@ -369,9 +369,10 @@ namespace Xbox_360_Test_One
                                 memoryCardPulled();
                             }
                         }
+                        // Cleared whatever the outcome, so a failed save is not retried every
+                        // frame.
+                        GameSaveRequested = false;
                     }
-                    // Cleared whatever the outcome, so a failed save is not retried every frame.
-                    GameSaveRequested = false;
                 }
 
 

@@ -237,7 +237,17 @@ namespace Xbox_360_Test_One.Tests
                 Assert.False(File.Exists(file));
 
                 Guide.SimulateTrialMode = false;
-                d.Click(85, 120);
+                // a save asked for while the guide is up waits for it to close
+                using (AnonymousPipeServerStream keys = new AnonymousPipeServerStream(PipeDirection.Out))
+                {
+                    Console.SetIn(new StreamReader(new AnonymousPipeClientStream(PipeDirection.In, keys.ClientSafePipeHandle)));
+                    Guide.BeginShowKeyboardInput(PlayerIndex.One, "", "", "", null, null);
+                    d.Click(85, 120);
+                    d.Frame(5);
+                    Assert.False(File.Exists(file));
+                    keys.Write(new byte[] { 10 }, 0, 1);
+                    d.Until(() => File.Exists(file));
+                }
                 Assert.Equal(5, d.Get<int>("errorMsg"));
                 string[] lines = File.ReadAllLines(file);
                 Assert.Equal(new[] { "Saved", "1", "20", "20", "1" }, lines.Take(5));

@@ -1137,9 +1137,9 @@ namespace Xbox_360_Test_One
 
                     object2Rect = new Rectangle();
                     object2Rect.X = world.gMap[world.getCurrentMap()].gObject[sentence[4]].getPosX() - 10;
-                    object2Rect.Y = world.gMap[world.getCurrentMap()].gObject[sentence[4]].getPosY();
+                    object2Rect.Y = world.gMap[world.getCurrentMap()].gObject[sentence[4]].getPosY() - 10;
                     object2Rect.Width = (int)world.gMap[world.getCurrentMap()].gObject[sentence[4]].getSize().X + 10;
-                    object2Rect.Height = (int)world.gMap[world.getCurrentMap()].gObject[sentence[4]].getSize().Y;
+                    object2Rect.Height = (int)world.gMap[world.getCurrentMap()].gObject[sentence[4]].getSize().Y + 10;
 
                     if (world.gMap[world.getCurrentMap()].gObject[sentence[1]].getLayer() <
                             world.gMap[world.getCurrentMap()].gObject[sentence[4]].getLayer())

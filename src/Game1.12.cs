@@ -632,11 +632,11 @@ namespace Xbox_360_Test_One
         {
             if (soundEngineInstance[sound].State == SoundState.Stopped)
             {
-                // This path only ever turns looping on, so a sound once played looped here keeps
-                // IsLooped true on later plays.
-                if (loop && !soundEngineInstance[sound].IsLooped)
+                // Looping is set to what this play asks for, so a sound once played looped plays
+                // once when asked to.
+                if (loop != soundEngineInstance[sound].IsLooped)
                 {
-                    soundEngineInstance[sound].IsLooped = true;
+                    soundEngineInstance[sound].IsLooped = loop;
                 }
                 soundEngineInstance[sound].Play();
             }
@@ -764,11 +764,15 @@ namespace Xbox_360_Test_One
                     showVideoInTrial = false;
                     fullVideo = true;
                 }
-                // Play is called only when the video is stopped or paused, so it is not restarted
-                // every frame while it runs.
-                if (videoPlayer.State == MediaState.Stopped || videoPlayer.State == MediaState.Paused)
+                // Play is called only when the video is stopped, and a paused video resumes, so it
+                // is not restarted every frame while it runs.
+                if (videoPlayer.State == MediaState.Stopped)
                 {
                     videoPlayer.Play(myVideoFile);
+                }
+                else if (videoPlayer.State == MediaState.Paused)
+                {
+                    videoPlayer.Resume();
                 }
                 return;
             }

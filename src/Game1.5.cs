@@ -231,10 +231,10 @@ namespace Xbox_360_Test_One
                                 // An empty name creates nothing and leaves the menu as it is.
                                 if (keyboardInput != "")
                                 {
-                                    // Names longer than 15 characters are shortened before
+                                    // Names longer than 15 characters are shortened to 15 before
                                     // validation and the duplicate check.
                                     if (keyboardInput.Length > 15)
-                                        keyboardInput = keyboardInput.Remove(15, keyboardInput.Length - 16);
+                                        keyboardInput = keyboardInput.Remove(15, keyboardInput.Length - 15);
 
                                     for (int j = 0; j < keyboardInput.Length; j++)
                                     {
@@ -275,14 +275,14 @@ namespace Xbox_360_Test_One
                                 if (editor.getEditorMode() == EM_MAP_ARRIVE)
                                 {
                                     if (keyboardInput.Length > DEFAULT_LOGIC_COUNT)
-                                        keyboardInput = keyboardInput.Remove(DEFAULT_LOGIC_COUNT, keyboardInput.Length - 51);
+                                        keyboardInput = keyboardInput.Remove(DEFAULT_LOGIC_COUNT, keyboardInput.Length - DEFAULT_LOGIC_COUNT);
 
                                     world.setGamePhrase(world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected), keyboardInput);
                                 }
                                 else if (editor.getEditorMode() == EM_OBJ_ARRIVE)
                                 {
                                     if (keyboardInput.Length > DEFAULT_LOGIC_COUNT)
-                                        keyboardInput = keyboardInput.Remove(DEFAULT_LOGIC_COUNT, keyboardInput.Length - 51);
+                                        keyboardInput = keyboardInput.Remove(DEFAULT_LOGIC_COUNT, keyboardInput.Length - DEFAULT_LOGIC_COUNT);
 
                                     world.setGamePhrase(world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected), keyboardInput);
                                 }
@@ -1688,8 +1688,8 @@ namespace Xbox_360_Test_One
                         return;
                     }
 
-                    // This width change checks editor mode but not gameState.
-                    if (editor.getEditorMode() == EM_MAP)
+                    // The width changes only in the editor's map mode.
+                    if (gameState == STATE_EDIT && editor.getEditorMode() == EM_MAP)
                         if (world.gMap[world.getCurrentMap()].getTileSizeW() > 4)
                             world.gMap[world.getCurrentMap()].setTileSizeW(world.gMap[world.getCurrentMap()].getTileSizeW() - 1);
                 }
@@ -2305,9 +2305,9 @@ namespace Xbox_360_Test_One
                                                     break;
 
                                                 default:
-                                                    // This default tests editorButtons[j], not
-                                                    // imageButtons[j].
-                                                    if (editorButtons[j].getFunc1() != 98)
+                                                    // An image button with any code other than
+                                                    // 98 ends the frame.
+                                                    if (imageButtons[j].getFunc1() != 98)
                                                         return;
                                                     break;
                                             }

@@ -313,7 +313,7 @@ namespace Xbox_360_Test_One
                     if(scanY == sentenceIdSelected)
                     {
                         //first render the selected image with a highlight
-                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(6) == 17)
+                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC ? world.gMap[world.getCurrentMap()].gLogic[sentenceSelected] : world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected]).getLogicId(6) == 17)
                             renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * (DEFAULT_LOGIC_COUNT) + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected != 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
@@ -347,7 +347,7 @@ namespace Xbox_360_Test_One
                     {
                         // Non-selected slots follow the same preview rules as the selected slot,
                         // but with white text.
-                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(6) == 17)
+                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC ? world.gMap[world.getCurrentMap()].gLogic[sentenceSelected] : world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected]).getLogicId(6) == 17)
                             renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * DEFAULT_LOGIC_COUNT + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected != 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
@@ -415,7 +415,7 @@ namespace Xbox_360_Test_One
                     {
                         // The image preview only needs a lower bound in this pass, because ids
                         // only fall from the current value.
-                        if (glogicId >= 0 && sentenceIdSelected == 7 && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(6) == 17)
+                        if (glogicId >= 0 && sentenceIdSelected == 7 && (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC ? world.gMap[world.getCurrentMap()].gLogic[sentenceSelected] : world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected]).getLogicId(6) == 17)
                             renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * DEFAULT_LOGIC_COUNT + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected!=0 && glogicId >= 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
@@ -553,15 +553,15 @@ namespace Xbox_360_Test_One
             spriteBatch.Draw(cA, new Rectangle(432, 420, 28, 28), Color.White);
 
 
-            // Hover codes for tiles are 100 plus the image index. The arrows use 122 and 123, and
-            // the editor buttons use 1 to 4.
+            // Hover codes for tiles are 100 plus the picker slot, which is the image index less
+            // firstImage. The arrows use 122 and 123, and the editor buttons use 1 to 4.
             for (int scanY = firstImage; scanY < firstImage + 21; ++scanY)
             {
                 // Paging past the end stops at the last image, so the final page may be partly
                 // empty.
                 if (scanY > GAME_IMAGE_COUNT-1)
                     break;
-                if (buttonHovered == scanY + 100)
+                if (buttonHovered == scanY - firstImage + 100)
                 {
                     newRectangle.X = 320 + 100 * newXPos - 10;
                     newRectangle.Y = 120 + 100 * newYPos - 10;
@@ -578,7 +578,7 @@ namespace Xbox_360_Test_One
 
                 // Tiles are 90 pixels on a 100-pixel pitch. For example, the ninth image on a page
                 // is in column 1 and row 1, so it is drawn at (420, 220).
-                renderGameSprite(320 + 100 * newXPos + (int)camera.X, 120 + 100 * newYPos + (int)camera.Y, 90, 90, gameTex[scanY], scanY);
+                renderGameSprite(newRectangle.X + (int)camera.X, newRectangle.Y + (int)camera.Y, newRectangle.Width, newRectangle.Height, gameTex[scanY], scanY);
 
                 ++newXPos;
 

@@ -1127,14 +1127,14 @@ namespace Xbox_360_Test_One
                             return "SKIP";
                         }
 
-                        return "Display a message above an object...";
+                        return "Display a message at the coordinates of an object...";
                     case 5:
                         if (gmUse)
                         {
                             return "SKIP";
                         }
 
-                        return "Display a message at the coordinates of an object...";
+                        return "Display a message above an object...";
                     case 6:
                         return "Display the specified global score at the object's coordinates...";
                     case 7:

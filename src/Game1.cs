@@ -592,6 +592,7 @@ namespace Xbox_360_Test_One {
 			string filePath = Path.Combine(container.Path, game);
 			if (!File.Exists(filePath)) {
 				//handle file not found
+				container.Dispose();
 				errorTimer = DEFAULT_ERROR_TIMER;
 				errorMsg = 9;
 				return;

@@ -37,6 +37,12 @@ namespace Microsoft.Xna.Framework.Media
                 State = MediaState.Paused;
         }
 
+        public void Resume()
+        {
+            if (State == MediaState.Paused)
+                State = MediaState.Playing;
+        }
+
         /// <summary>
         /// The frame on show: blank, as the placeholder video has no pictures.
         /// </summary>

@@ -280,6 +280,9 @@ namespace Xbox_360_Test_One
 
                 //changing the selected word
                 int glogicId, tileScan=0;
+                // The sentence whose word is being chosen: the map's in global logic mode, else the
+                // current object's.
+                gLogic chosenSentence = editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC ? world.gMap[world.getCurrentMap()].gLogic[sentenceSelected] : world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected];
                 // positionSelected is the screen row of the current word. This first pass walks to
                 // higher ids and moves one row down for each word shown.
                 int positionSelected = sentencePositionSelected;
@@ -313,7 +316,7 @@ namespace Xbox_360_Test_One
                     if(scanY == sentenceIdSelected)
                     {
                         //first render the selected image with a highlight
-                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC ? world.gMap[world.getCurrentMap()].gLogic[sentenceSelected] : world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected]).getLogicId(6) == 17)
+                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == 17)
                             renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * (DEFAULT_LOGIC_COUNT) + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected != 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
@@ -347,7 +350,7 @@ namespace Xbox_360_Test_One
                     {
                         // Non-selected slots follow the same preview rules as the selected slot,
                         // but with white text.
-                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC ? world.gMap[world.getCurrentMap()].gLogic[sentenceSelected] : world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected]).getLogicId(6) == 17)
+                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == 17)
                             renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * DEFAULT_LOGIC_COUNT + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected != 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
@@ -415,7 +418,7 @@ namespace Xbox_360_Test_One
                     {
                         // The image preview only needs a lower bound in this pass, because ids
                         // only fall from the current value.
-                        if (glogicId >= 0 && sentenceIdSelected == 7 && (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC ? world.gMap[world.getCurrentMap()].gLogic[sentenceSelected] : world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected]).getLogicId(6) == 17)
+                        if (glogicId >= 0 && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == 17)
                             renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * DEFAULT_LOGIC_COUNT + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected!=0 && glogicId >= 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {

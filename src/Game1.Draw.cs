@@ -414,7 +414,7 @@ namespace Xbox_360_Test_One
                 spriteBatch.DrawString(font, "Game Listing", new Vector2(760.0f, 215.0f), Color.White);
 
                 // At most 10 names are shown, starting at firstFile, and the loop stops at the
-                // last file. Rows begin at DEFAULT_ERROR_TIMER and are 30 pixels apart, so the
+                // last file. Rows begin at 250 and are 30 pixels apart, so the
                 // fourth row sits 90 pixels below the first.
                 for (int i = firstFile; i < (firstFile + 10); i++)
                 {
@@ -425,11 +425,11 @@ namespace Xbox_360_Test_One
 
                     if (i == selectedFile)
                     {
-                        spriteBatch.DrawString(font, i.ToString() + " " + fileNameList[i], new Vector2(760.0f, (float)(DEFAULT_ERROR_TIMER + (tempCounter * 30))), Color.Yellow);
+                        spriteBatch.DrawString(font, i.ToString() + " " + fileNameList[i], new Vector2(760.0f, 250 + tempCounter * 30), Color.Yellow);
                     }
                     else
                     {
-                        spriteBatch.DrawString(font, i.ToString() + " " + fileNameList[i], new Vector2(760.0f, (float)(DEFAULT_ERROR_TIMER + (tempCounter * 30))), Color.White);
+                        spriteBatch.DrawString(font, i.ToString() + " " + fileNameList[i], new Vector2(760.0f, 250 + tempCounter * 30), Color.White);
                     }
                     tempCounter = tempCounter + 1;
                 }

@@ -199,10 +199,8 @@ namespace Xbox_360_Test_One
                 spriteBatch.DrawString(font, "     Select Multiple Tiles", new Vector2(450f, 620f), Color.White);
                 spriteBatch.DrawString(font, "     Select Image", new Vector2(450f, 650f), Color.White);
 
-                // DEFAULT_LOGIC_COUNT is used here as the x position of the thumbstick icons, so
-                // changing that constant also moves these icons.
-                spriteBatch.Draw(cLThumb, new Rectangle(DEFAULT_LOGIC_COUNT, 620, 28, 28), Color.White);
-                spriteBatch.Draw(cRThumb, new Rectangle(DEFAULT_LOGIC_COUNT, 650, 28, 28), Color.White);
+                spriteBatch.Draw(cLThumb, new Rectangle(50, 620, 28, 28), Color.White);
+                spriteBatch.Draw(cRThumb, new Rectangle(50, 650, 28, 28), Color.White);
                 spriteBatch.Draw(cRTrig, new Rectangle(420, 620, 28, 28), Color.White);
                 spriteBatch.Draw(cA, new Rectangle(450, 620, 28, 28), Color.White);
                 spriteBatch.Draw(cY, new Rectangle(450, 650, 28, 28), Color.White);
@@ -235,8 +233,8 @@ namespace Xbox_360_Test_One
                 spriteBatch.DrawString(font, "     Change Layer", new Vector2(850f, 650f), Color.White);
                 spriteBatch.DrawString(font, "     Object Solidity", new Vector2(850f, 560f), Color.White);
 
-                spriteBatch.Draw(cLThumb, new Rectangle(DEFAULT_LOGIC_COUNT, 620, 28, 28), Color.White);
-                spriteBatch.Draw(cRThumb, new Rectangle(DEFAULT_LOGIC_COUNT, 650, 28, 28), Color.White);
+                spriteBatch.Draw(cLThumb, new Rectangle(50, 620, 28, 28), Color.White);
+                spriteBatch.Draw(cRThumb, new Rectangle(50, 650, 28, 28), Color.White);
                 spriteBatch.Draw(cX, new Rectangle(450, 620, 28, 28), Color.White);
                 spriteBatch.Draw(cA, new Rectangle(450, 560, 28, 28), Color.White);
                 spriteBatch.Draw(cY, new Rectangle(450, 650, 28, 28), Color.White);

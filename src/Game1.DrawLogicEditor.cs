@@ -35,7 +35,7 @@ namespace Xbox_360_Test_One
 
             //the background
             newRectangle.X = -50;
-            newRectangle.Y = DEFAULT_LOGIC_COUNT;
+            newRectangle.Y = 50;
             newRectangle.Width = 1350;
             newRectangle.Height = 600;
             spriteBatch.Draw(background, newRectangle, Color.White);
@@ -131,8 +131,8 @@ namespace Xbox_360_Test_One
                         break;
 
                     // Column offsets add up from the row start. Position 1 sits at 230, position 2
-                    // at 290, position 3 at 390 and position 4 at 590. The later ones add the
-                    // named constants on top.
+                    // at 290, position 3 at 390, position 4 at 590, position 5 at 640, position 6
+                    // at 740, position 7 at 990 and position 8 at 1070.
                     newXPos = 0;
                     for (int scanX = 0; scanX < gLogic.LOGIC_ID_AMOUNT; ++scanX)
                     {
@@ -148,13 +148,13 @@ namespace Xbox_360_Test_One
                         else if (scanX == 4)
                             newXPos += 200;
                         else if (scanX == 5)
-                            newXPos += DEFAULT_LOGIC_COUNT;
+                            newXPos += 50;
                         else if (scanX == 6)
                             newXPos += 100;
                         else if (scanX == 7)
-                            newXPos += DEFAULT_ERROR_TIMER;
+                            newXPos += 250;
                         else if (scanX == 8)
-                            newXPos += DEFAULT_MAP_SIZE;
+                            newXPos += 80;
 
                         // Positions 2 to 4 are hidden when the first word's type is GLOBAL_,
                         // GLOBAL_LOCAL or GLOBAL_INHERIT. Their column space stays reserved so
@@ -165,10 +165,10 @@ namespace Xbox_360_Test_One
                         {
                             //display the number on the top of every row
                             if (newXPos == 0)
-                                spriteBatch.DrawString(font, scanY.ToString(), new Vector2(DEFAULT_MAP_SIZE + newXPos, 124 + scan * DEFAULT_LOGIC_COUNT), Color.Yellow);
+                                spriteBatch.DrawString(font, scanY.ToString(), new Vector2(80 + newXPos, 124 + scan * 50), Color.Yellow);
 
                             //display all the positions in it
-                            spriteBatch.DrawString(font, logicIdToString(scanX,world.gMap[world.getCurrentMap()].gLogic[scanY].getLogicId(scanX),scanY), new Vector2(120 + newXPos, 124 + scan * DEFAULT_LOGIC_COUNT), Color.White);
+                            spriteBatch.DrawString(font, logicIdToString(scanX,world.gMap[world.getCurrentMap()].gLogic[scanY].getLogicId(scanX),scanY), new Vector2(120 + newXPos, 124 + scan * 50), Color.White);
                         }
                }
 
@@ -202,13 +202,13 @@ namespace Xbox_360_Test_One
                         else if (scanX == 4)
                             newXPos += 200;
                         else if (scanX == 5)
-                            newXPos += DEFAULT_LOGIC_COUNT;
+                            newXPos += 50;
                         else if (scanX == 6)
                             newXPos += 100;
                         else if (scanX == 7)
-                            newXPos += DEFAULT_ERROR_TIMER;
+                            newXPos += 250;
                         else if (scanX == 8)
-                            newXPos += DEFAULT_MAP_SIZE;
+                            newXPos += 80;
 
                         // Same hiding rule as the global branch: positions 2 to 4 are left blank
                         // after a GLOBAL_, GLOBAL_LOCAL or GLOBAL_INHERIT first word.
@@ -218,10 +218,10 @@ namespace Xbox_360_Test_One
                         {
                             //display the number on the top of every row
                             if (newXPos == 0)
-                                spriteBatch.DrawString(font, scanY.ToString(), new Vector2(DEFAULT_MAP_SIZE + newXPos, 124 + scan * DEFAULT_LOGIC_COUNT), Color.Yellow);
+                                spriteBatch.DrawString(font, scanY.ToString(), new Vector2(80 + newXPos, 124 + scan * 50), Color.Yellow);
 
                             //display all the positions in it
-                            spriteBatch.DrawString(font, logicIdToString(scanX, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[scanY].getLogicId(scanX), scanY), new Vector2(120 + newXPos, 124 + scan * DEFAULT_LOGIC_COUNT), Color.White);
+                            spriteBatch.DrawString(font, logicIdToString(scanX, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[scanY].getLogicId(scanX), scanY), new Vector2(120 + newXPos, 124 + scan * 50), Color.White);
                         }
                 }
                     ++scan;
@@ -261,13 +261,13 @@ namespace Xbox_360_Test_One
                     else if (scanX == 4)
                         newXPos += 200;
                     else if (scanX == 5)
-                        newXPos += DEFAULT_LOGIC_COUNT;
+                        newXPos += 50;
                     else if (scanX == 6)
                         newXPos += 100;
                     else if (scanX == 7)
-                        newXPos += DEFAULT_ERROR_TIMER;
+                        newXPos += 250;
                     else if (scanX == 8)
-                        newXPos += DEFAULT_MAP_SIZE;
+                        newXPos += 80;
                 }
 
                 // The strip starts 45 pixels left of the word text, which is drawn at 120 +
@@ -317,7 +317,7 @@ namespace Xbox_360_Test_One
                     {
                         //first render the selected image with a highlight
                         if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == 17)
-                            renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * (DEFAULT_LOGIC_COUNT) + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[glogicId], glogicId);
+                            renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected != 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
                             //draws the sprite
@@ -327,7 +327,7 @@ namespace Xbox_360_Test_One
                                 // The preview uses the texture of the object whose index is this
                                 // candidate id. It applies only when the previous word's type is
                                 // OBJECT_ and the id is not negative.
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * (DEFAULT_LOGIC_COUNT) + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
                                     world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected)+ tileScan].getTexIdent());
                             }
 
@@ -335,15 +335,15 @@ namespace Xbox_360_Test_One
                                     && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
                             {
                                 // The same preview for the current object's own sentences.
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * (DEFAULT_LOGIC_COUNT) + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
                                     world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected)+ tileScan].getTexIdent());
                             }
                             // Sprites are given camera-adjusted coordinates while text is given
                             // plain screen coordinates. Both resolve to the same row on screen.
-                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId, sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * DEFAULT_LOGIC_COUNT), Color.Yellow);
+                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId, sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * 50), Color.Yellow);
                         }
                         else
-                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected,glogicId,sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * DEFAULT_LOGIC_COUNT), Color.Yellow);
+                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected,glogicId,sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * 50), Color.Yellow);
                             
                     }
                     else
@@ -351,27 +351,27 @@ namespace Xbox_360_Test_One
                         // Non-selected slots follow the same preview rules as the selected slot,
                         // but with white text.
                         if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == 17)
-                            renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * DEFAULT_LOGIC_COUNT + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[glogicId], glogicId);
+                            renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected != 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
                             //draws the sprite
                             if (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == gLogic.LogicModes.OBJECT_
                                 && world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
                             {
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * (DEFAULT_LOGIC_COUNT) + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
                                     world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent());
                             }
 
                             if (editor.getEditorMode() == gameEditor.EditorModes.LOCAL_LOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == gLogic.LogicModes.OBJECT_
                                     && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
                             {
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * (DEFAULT_LOGIC_COUNT) + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
                                     world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent());
                             }
-                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId, sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * DEFAULT_LOGIC_COUNT), Color.White);
+                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId, sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * 50), Color.White);
                         }
                         else
-                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected,glogicId,sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * DEFAULT_LOGIC_COUNT), Color.White);
+                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected,glogicId,sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * 50), Color.White);
                     }
                     // Both counters advance together. The id steps by one and the row moves down
                     // one for every word actually drawn.
@@ -412,14 +412,14 @@ namespace Xbox_360_Test_One
                     if (scanY == sentenceIdSelected)
                     {
                         //first render the selected image with a highlight
-                        spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected,glogicId,sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * DEFAULT_LOGIC_COUNT), Color.Yellow);
+                        spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected,glogicId,sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * 50), Color.Yellow);
                     }
                     else
                     {
                         // The image preview only needs a lower bound in this pass, because ids
                         // only fall from the current value.
                         if (glogicId >= 0 && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == 17)
-                            renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * DEFAULT_LOGIC_COUNT + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[glogicId], glogicId);
+                            renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected!=0 && glogicId >= 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
                             //draws the sprite
@@ -429,20 +429,20 @@ namespace Xbox_360_Test_One
                                 // The object index is the current value minus tileScan, guarded to
                                 // be non-negative. The object-count check above bounds it from the
                                 // top.
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * (DEFAULT_LOGIC_COUNT) + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent()],
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent()],
                                     world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent());
                             }
 
                             if (editor.getEditorMode() == gameEditor.EditorModes.LOCAL_LOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == gLogic.LogicModes.OBJECT_
                                 && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan >= 0)
                             {
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * (DEFAULT_LOGIC_COUNT) + (int)camera.Y, DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent()],
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent()],
                                     world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent());
                             }
-                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId, sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * DEFAULT_LOGIC_COUNT), Color.White);
+                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId, sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * 50), Color.White);
                         }
                         else
-                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId,sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * DEFAULT_LOGIC_COUNT), Color.White);
+                            spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId,sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * 50), Color.White);
                     }
                     
                     ++tileScan;

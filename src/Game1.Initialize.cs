@@ -95,7 +95,7 @@ namespace Xbox_360_Test_One
             if (isAnimated(texId))
             {
                 //horizontal strip of 60x121 frames
-                if (texId >= S5_ENDINPUT && texId <= S5_STOPSOUND)
+                if (texId >= 41 && texId <= 44)
                 {
                     // Each frame is 60 pixels wide, so currentFrame 3 reads the slice starting at
                     // X = 180; the full frame is stretched into the w by h target.

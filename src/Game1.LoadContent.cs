@@ -39,14 +39,14 @@ namespace Xbox_360_Test_One
             myVideoFile = Content.Load<Video>("video\\\\vcgm");
 
             //Audio
-            soundEngine = new SoundEffect[DEFAULT_LOGIC_COUNT];
+            soundEngine = new SoundEffect[50];
             // The instance array has the same length as the effect array, so the same index names
             // the same sound in both.
-            soundEngineInstance = new SoundEffectInstance[DEFAULT_LOGIC_COUNT];
+            soundEngineInstance = new SoundEffectInstance[50];
 
             // Sound files s0 to s20 are loaded into slots 0 to 20, so both sound arrays must hold
             // at least 21 entries. A missing file makes Content.Load throw and stops start-up.
-            for (int i = 0; i < 21; i++)
+            for (int i = 0; i < SOUND_COUNT; i++)
             {
                 soundEngine[i] = Content.Load<SoundEffect>("sound//s" + i);
                 // Each effect gets its own instance so that sound can be stopped or checked on its
@@ -125,11 +125,10 @@ namespace Xbox_360_Test_One
             }
 
             //Game Menu Load In
-            objList = new int[DEFAULT_LOGIC_COUNT];
-            // The object and tile lists have the same length as the logic arrays, so one index
-            // lines up across all three.
-            tileListX = new int[DEFAULT_LOGIC_COUNT];
-            tileListY = new int[DEFAULT_LOGIC_COUNT];
+            objList = new int[50];
+            // The object and tile selection lists hold up to 50 entries each.
+            tileListX = new int[50];
+            tileListY = new int[50];
 
             //Load in Textures for Game World
             gameTex = new Texture2D[GAME_IMAGE_COUNT];
@@ -156,9 +155,8 @@ namespace Xbox_360_Test_One
             // Arrays of buttonui start out as null references. Each element is created in the
             // loops below before any field is set.
             editorButtons = new buttonui[30];
-            // The image picker array is sized by S5_LOCALSETRAND, and indices up to 24 are used
-            // below, so that constant must be at least 25.
-            imageButtons = new buttonui[S5_LOCALSETRAND];
+            // The image picker array holds 35 buttons, and indices up to 24 are used below.
+            imageButtons = new buttonui[35];
             logicEditorButtons = new buttonui[100];
 
             for (int z = 0; z < 30; z++)
@@ -166,7 +164,7 @@ namespace Xbox_360_Test_One
                 editorButtons[z] = new buttonui();
                 editorButtons[z].buttonTex = defaultTex;
             }
-            for (int z = 0; z < S5_LOCALSETRAND; z++)
+            for (int z = 0; z < 35; z++)
             {
                 imageButtons[z] = new buttonui();
                 imageButtons[z].buttonTex = defaultTex;
@@ -178,7 +176,7 @@ namespace Xbox_360_Test_One
             }
 
             //Initialize Tiles
-            for (int l = 0; l < 17; l++)
+            for (int l = 0; l < DEFAULT_MAP_COUNT; l++)
             {
                 for (int m = 0; m < DEFAULT_MAP_SIZE; m++)
                 {
@@ -216,7 +214,7 @@ namespace Xbox_360_Test_One
             // The leading and middle spaces spread the two prompts across the screen. Trimming
             // them moves the text.
             menuUI.uiMenu[0].uiText[6].setString("                  Press START to Begin                   Press BACK to Exit");
-            menuUI.uiMenu[0].uiText[6].setPos(DEFAULT_ERROR_TIMER, 530);
+            menuUI.uiMenu[0].uiText[6].setPos(250, 530);
 
             //Sub Main Menu
 
@@ -297,7 +295,7 @@ namespace Xbox_360_Test_One
             //Exit
             menuUI.uiMenu[1].uiButton[11].buttonTex = Content.Load<Texture2D>("none");
             // The exit hit area is a single "none" button, with no icon button paired with it.
-            menuUI.uiMenu[1].uiButton[11].setSize(200, DEFAULT_OBJECT_COUNT);
+            menuUI.uiMenu[1].uiButton[11].setSize(200, 150);
             menuUI.uiMenu[1].uiButton[11].setPos(750, 440);
             // func1 20 is used only on exit hit areas, here and on the quit screen.
             menuUI.uiMenu[1].uiButton[11].setFunc1(20);
@@ -319,10 +317,10 @@ namespace Xbox_360_Test_One
             menuUI.uiMenu[1].uiText[5].setString("Exit Venatio Creo");
             menuUI.uiMenu[1].uiText[5].setPos(310, 450);
 
-            // Empty strings placed at (DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT) keep the slot
-            // filled while showing nothing. Other code may write into these slots later.
+            // Empty strings placed at (50, 50) keep the slot filled while showing nothing. Other
+            // code may write into these slots later.
             menuUI.uiMenu[1].uiText[6].setString("");
-            menuUI.uiMenu[1].uiText[6].setPos(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuUI.uiMenu[1].uiText[6].setPos(50, 50);
 
             //Option 3
             menuUI.uiMenu[1].uiText[7].setString("Help");
@@ -361,11 +359,11 @@ namespace Xbox_360_Test_One
 
             //Selection Buttons
             menuUI.uiMenu[2].uiButton[4].buttonTex = Content.Load<Texture2D>("none");
-            // List rows are 300x30. The first sits at DEFAULT_ERROR_TIMER, and the rest step 30 px
+            // List rows are 300x30. The first sits at 250, and the rest step 30 px
             // down from 280 to 520. func1 6 marks them as list rows, and func2 0 to 9 is the row
             // on the visible page.
             menuUI.uiMenu[2].uiButton[4].setSize(300, 30);
-            menuUI.uiMenu[2].uiButton[4].setPos(740, DEFAULT_ERROR_TIMER);
+            menuUI.uiMenu[2].uiButton[4].setPos(740, 250);
             menuUI.uiMenu[2].uiButton[4].setFunc1(6);
             menuUI.uiMenu[2].uiButton[4].setFunc2(0);
             menuUI.uiMenu[2].uiButton[5].buttonTex = Content.Load<Texture2D>("none");
@@ -438,7 +436,7 @@ namespace Xbox_360_Test_One
             menuUI.uiMenu[2].uiText[2].setString("");
             menuUI.uiMenu[2].uiText[2].setPos(100, 660);
             menuUI.uiMenu[2].uiText[3].setString("");
-            menuUI.uiMenu[2].uiText[3].setPos(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuUI.uiMenu[2].uiText[3].setPos(50, 50);
             menuUI.uiMenu[2].uiText[4].setString("Begin Game");
             menuUI.uiMenu[2].uiText[4].setPos(400, 320);
 
@@ -482,7 +480,7 @@ namespace Xbox_360_Test_One
             //Selection Buttons
             menuUI.uiMenu[3].uiButton[6].buttonTex = Content.Load<Texture2D>("none");
             menuUI.uiMenu[3].uiButton[6].setSize(300, 30);
-            menuUI.uiMenu[3].uiButton[6].setPos(740, DEFAULT_ERROR_TIMER);
+            menuUI.uiMenu[3].uiButton[6].setPos(740, 250);
             menuUI.uiMenu[3].uiButton[6].setFunc1(6);
             menuUI.uiMenu[3].uiButton[6].setFunc2(0);
             menuUI.uiMenu[3].uiButton[7].buttonTex = Content.Load<Texture2D>("none");
@@ -553,7 +551,7 @@ namespace Xbox_360_Test_One
             menuUI.uiMenu[3].uiText[2].setString("");
             menuUI.uiMenu[3].uiText[2].setPos(100, 660);
             menuUI.uiMenu[3].uiText[3].setString("");
-            menuUI.uiMenu[3].uiText[3].setPos(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuUI.uiMenu[3].uiText[3].setPos(50, 50);
             // The empty text at (260,390) sits at the same height as the "Create New Game" option.
             menuUI.uiMenu[3].uiText[4].setString("");
             menuUI.uiMenu[3].uiText[4].setPos(260, 390);
@@ -584,7 +582,7 @@ namespace Xbox_360_Test_One
             menuUI.uiMenu[4].uiText[2].setString("");
             menuUI.uiMenu[4].uiText[2].setPos(100, 660);
             menuUI.uiMenu[4].uiText[3].setString("");
-            menuUI.uiMenu[4].uiText[3].setPos(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuUI.uiMenu[4].uiText[3].setPos(50, 50);
 
             //====================================
             // Help
@@ -609,10 +607,10 @@ namespace Xbox_360_Test_One
             menuUI.uiMenu[5].uiText[2].setString("");
             menuUI.uiMenu[5].uiText[2].setPos(100, 660);
             menuUI.uiMenu[5].uiText[3].setString("");
-            menuUI.uiMenu[5].uiText[3].setPos(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuUI.uiMenu[5].uiText[3].setPos(50, 50);
 
             menuUI.uiMenu[5].uiText[4].setString("You may press the BACK button at any time to access the help menus at any time.");
-            menuUI.uiMenu[5].uiText[4].setPos(210, DEFAULT_ERROR_TIMER);
+            menuUI.uiMenu[5].uiText[4].setPos(210, 250);
 
             menuUI.uiMenu[5].uiText[5].setString("Once active, use your D-PAD to cycle through the menus.");
             menuUI.uiMenu[5].uiText[5].setPos(210, 280);
@@ -646,7 +644,7 @@ namespace Xbox_360_Test_One
             menuUI.uiMenu[6].uiText[2].setString("");
             menuUI.uiMenu[6].uiText[2].setPos(100, 660);
             menuUI.uiMenu[6].uiText[3].setString("");
-            menuUI.uiMenu[6].uiText[3].setPos(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuUI.uiMenu[6].uiText[3].setPos(50, 50);
 
             menuUI.uiMenu[6].uiText[4].setString("      Alex Marlow");
             menuUI.uiMenu[6].uiText[4].setPos(210, 230);
@@ -715,10 +713,8 @@ namespace Xbox_360_Test_One
 
             //Load Editor Bottom Menu
             menuGE.uiMenu[0].uiButton[0].buttonTex = Content.Load<Texture2D>("gameeditor//dialogbackground");
-            // Editor toolbar positions use S5_STOPALLSOUNDS as a coordinate value, so changing
-            // that constant moves these buttons too.
             menuGE.uiMenu[0].uiButton[0].setSize(60, 460);
-            menuGE.uiMenu[0].uiButton[0].setPos(55, S5_STOPALLSOUNDS);
+            menuGE.uiMenu[0].uiButton[0].setPos(55, 45);
             menuGE.uiMenu[0].uiButton[0].setFunc1(9);
 
             menuGE.uiMenu[0].uiButton[1].buttonTex = Content.Load<Texture2D>("gameeditor//gameeditorbackground");
@@ -729,13 +725,13 @@ namespace Xbox_360_Test_One
             menuGE.uiMenu[0].uiButton[1].setFunc1(98);
 
             menuGE.uiMenu[0].uiButton[2].buttonTex = Content.Load<Texture2D>("gameeditor//iconquit");
-            menuGE.uiMenu[0].uiButton[2].setSize(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuGE.uiMenu[0].uiButton[2].setSize(50, 50);
             menuGE.uiMenu[0].uiButton[2].setPos(60, 55);
             menuGE.uiMenu[0].uiButton[2].setFunc1(1);
             menuGE.uiMenu[0].uiButton[2].setFunc2(9);
 
             menuGE.uiMenu[0].uiButton[3].buttonTex = Content.Load<Texture2D>("gameeditor//iconsave");
-            menuGE.uiMenu[0].uiButton[3].setSize(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuGE.uiMenu[0].uiButton[3].setSize(50, 50);
             menuGE.uiMenu[0].uiButton[3].setPos(60, 105);
             menuGE.uiMenu[0].uiButton[3].setFunc1(7);
             // The save button sets func3 instead of func2. The handler reads a different field for
@@ -743,13 +739,13 @@ namespace Xbox_360_Test_One
             menuGE.uiMenu[0].uiButton[3].setFunc3(3);
 
             menuGE.uiMenu[0].uiButton[4].buttonTex = Content.Load<Texture2D>("gameeditor//iconhelp");
-            menuGE.uiMenu[0].uiButton[4].setSize(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuGE.uiMenu[0].uiButton[4].setSize(50, 50);
             menuGE.uiMenu[0].uiButton[4].setPos(60, 155);
             menuGE.uiMenu[0].uiButton[4].setFunc1(10);
             menuGE.uiMenu[0].uiButton[4].setFunc2(4);
 
             menuGE.uiMenu[0].uiButton[5].buttonTex = Content.Load<Texture2D>("gameeditor//iconmapsize");
-            menuGE.uiMenu[0].uiButton[5].setSize(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuGE.uiMenu[0].uiButton[5].setSize(50, 50);
             // The icons step 50 px down, with wider 70 px gaps before map size and before add
             // object. These split the toolbar into groups.
             menuGE.uiMenu[0].uiButton[5].setPos(60, 225);
@@ -757,30 +753,30 @@ namespace Xbox_360_Test_One
             menuGE.uiMenu[0].uiButton[5].setFunc2(6);
 
             menuGE.uiMenu[0].uiButton[6].buttonTex = Content.Load<Texture2D>("gameeditor//iconnewmap");
-            menuGE.uiMenu[0].uiButton[6].setSize(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuGE.uiMenu[0].uiButton[6].setSize(50, 50);
             menuGE.uiMenu[0].uiButton[6].setPos(60, 275);
             menuGE.uiMenu[0].uiButton[6].setFunc1(2);
             menuGE.uiMenu[0].uiButton[6].setFunc2(5);
 
             menuGE.uiMenu[0].uiButton[7].buttonTex = Content.Load<Texture2D>("gameeditor//icondeletemap");
-            menuGE.uiMenu[0].uiButton[7].setSize(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuGE.uiMenu[0].uiButton[7].setSize(50, 50);
             menuGE.uiMenu[0].uiButton[7].setPos(60, 325);
             menuGE.uiMenu[0].uiButton[7].setFunc1(2);
             menuGE.uiMenu[0].uiButton[7].setFunc2(7);
 
             menuGE.uiMenu[0].uiButton[8].buttonTex = Content.Load<Texture2D>("gameeditor//icongloballogic");
-            menuGE.uiMenu[0].uiButton[8].setSize(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuGE.uiMenu[0].uiButton[8].setSize(50, 50);
             menuGE.uiMenu[0].uiButton[8].setPos(60, 375);
             menuGE.uiMenu[0].uiButton[8].setFunc1(2);
             menuGE.uiMenu[0].uiButton[8].setFunc2(8);
 
             menuGE.uiMenu[0].uiButton[9].buttonTex = Content.Load<Texture2D>("gameeditor//iconaddobject");
-            menuGE.uiMenu[0].uiButton[9].setSize(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            menuGE.uiMenu[0].uiButton[9].setSize(50, 50);
             menuGE.uiMenu[0].uiButton[9].setPos(60, 445);
             menuGE.uiMenu[0].uiButton[9].setFunc1(3);
 
             menuGE.uiMenu[0].uiButton[10].buttonTex = Content.Load<Texture2D>("gameeditor//test");
-            menuGE.uiMenu[0].uiButton[10].setSize(100, DEFAULT_LOGIC_COUNT);
+            menuGE.uiMenu[0].uiButton[10].setSize(100, 50);
             menuGE.uiMenu[0].uiButton[10].setPos(130, 55);
             menuGE.uiMenu[0].uiButton[10].setFunc1(8);
 
@@ -795,7 +791,7 @@ namespace Xbox_360_Test_One
             // with the same func1 and func3. Index 5 is never set up, so it keeps the default
             // texture.
             editorButtons[0].setSize(100, 100);
-            editorButtons[0].setPos(S5_STOPALLSOUNDS, 570);
+            editorButtons[0].setPos(45, 570);
             editorButtons[0].setFunc1(0);
             // func3 groups buttons by the editor panel they belong to. Buttons on the same panel
             // share a func3 value, such as 2 for copy and delete or 5 for the two ok pairs.
@@ -803,7 +799,7 @@ namespace Xbox_360_Test_One
 
             editorButtons[1].buttonTex = noneTex;
             editorButtons[1].setSize(600, 100);
-            editorButtons[1].setPos(S5_STOPALLSOUNDS, 570);
+            editorButtons[1].setPos(45, 570);
             editorButtons[1].setFunc1(0);
             editorButtons[1].setFunc3(9);
 
@@ -814,63 +810,62 @@ namespace Xbox_360_Test_One
             editorButtons[2].setFunc3(2);
 
             editorButtons[3].buttonTex = Content.Load<Texture2D>("gameeditor//iconcopyobject");
-            editorButtons[3].setSize(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            editorButtons[3].setSize(50, 50);
             editorButtons[3].setPos(120, 445);
             editorButtons[3].setFunc1(2);
             editorButtons[3].setFunc3(2);
 
             editorButtons[4].buttonTex = Content.Load<Texture2D>("gameeditor//icondeleteobject");
-            editorButtons[4].setSize(DEFAULT_LOGIC_COUNT, DEFAULT_LOGIC_COUNT);
+            editorButtons[4].setSize(50, 50);
             editorButtons[4].setPos(180, 445);
             editorButtons[4].setFunc1(3);
             editorButtons[4].setFunc3(2);
 
             editorButtons[6].buttonTex = Content.Load<Texture2D>("gameeditor//ok");
-            editorButtons[6].setSize(S5_ALLOWINPUT, S5_ALLOWINPUT);
+            editorButtons[6].setSize(40, 40);
             editorButtons[6].setPos(55, 570);
             editorButtons[6].setFunc1(5);
             editorButtons[6].setFunc3(5);
 
             editorButtons[7].buttonTex = noneTex;
-            editorButtons[7].setSize(200, S5_ALLOWINPUT);
+            editorButtons[7].setSize(200, 40);
             editorButtons[7].setPos(55, 570);
             editorButtons[7].setFunc1(5);
             editorButtons[7].setFunc3(5);
 
             editorButtons[8].buttonTex = Content.Load<Texture2D>("gameeditor//ok");
-            editorButtons[8].setSize(S5_ALLOWINPUT, S5_ALLOWINPUT);
+            editorButtons[8].setSize(40, 40);
             editorButtons[8].setPos(55, 640);
             editorButtons[8].setFunc1(4);
             editorButtons[8].setFunc3(5);
 
             editorButtons[9].buttonTex = noneTex;
-            editorButtons[9].setSize(200, S5_ALLOWINPUT);
-            // This label's X is S5_STOPALLSOUNDS, while its icon sits at 55. The icon and its hit
-            // area stay lined up only if that constant is 55.
-            editorButtons[9].setPos(S5_STOPALLSOUNDS, 640);
+            editorButtons[9].setSize(200, 40);
+            // This label's X is 45, while its icon sits at 55.
+            editorButtons[9].setPos(45, 640);
             editorButtons[9].setFunc1(4);
             editorButtons[9].setFunc3(5);
 
             editorButtons[10].buttonTex = Content.Load<Texture2D>("gameeditor//ok");
-            editorButtons[10].setSize(S5_ALLOWINPUT, S5_ALLOWINPUT);
+            editorButtons[10].setSize(40, 40);
             editorButtons[10].setPos(55, 570);
             editorButtons[10].setFunc1(6);
             editorButtons[10].setFunc3(7);
 
             editorButtons[11].buttonTex = noneTex;
-            editorButtons[11].setSize(200, S5_ALLOWINPUT);
+            editorButtons[11].setSize(200, 40);
             editorButtons[11].setPos(55, 570);
             editorButtons[11].setFunc1(6);
             editorButtons[11].setFunc3(7);
 
             editorButtons[12].buttonTex = Content.Load<Texture2D>("gameeditor//ok");
-            editorButtons[12].setSize(S5_ALLOWINPUT, S5_ALLOWINPUT);
+            editorButtons[12].setSize(40, 40);
             editorButtons[12].setPos(55, 570);
             editorButtons[12].setFunc1(7);
             editorButtons[12].setFunc3(3);
 
             editorButtons[13].buttonTex = noneTex;
-            editorButtons[13].setSize(200, S5_ALLOWINPUT);
+            editorButtons[13].setSize(200, 40);
             editorButtons[13].setPos(55, 570);
             editorButtons[13].setFunc1(7);
             editorButtons[13].setFunc3(3);
@@ -974,22 +969,21 @@ namespace Xbox_360_Test_One
                     else if (j == 4)
                         totalWidth = totalWidth + 200;
                     else if (j == 5)
-                        totalWidth = totalWidth + DEFAULT_LOGIC_COUNT;
+                        totalWidth = totalWidth + 50;
                     else if (j == 6)
                         totalWidth = totalWidth + 100;
                     else if (j == 7)
-                        totalWidth = totalWidth + DEFAULT_ERROR_TIMER;
+                        totalWidth = totalWidth + 250;
                     else if (j == 8)
-                        totalWidth = totalWidth + DEFAULT_MAP_SIZE;
+                        totalWidth = totalWidth + 80;
 
                     // All grid cells use the "none" texture, so they are hit areas with nothing
                     // drawn for them here.
                     logicEditorButtons[5 + num].buttonTex = noneTex;
-                    logicEditorButtons[5 + num].setSize(200, DEFAULT_LOGIC_COUNT);
+                    logicEditorButtons[5 + num].setSize(200, 50);
                     // Every column is 200 wide, but some gaps are smaller than that, so
-                    // neighbouring boxes can overlap on screen. Rows step down by
-                    // DEFAULT_LOGIC_COUNT from Y 124.
-                    logicEditorButtons[5 + num].setPos(120 + totalWidth, 124 + (i * DEFAULT_LOGIC_COUNT));
+                    // neighbouring boxes can overlap on screen. Rows step down by 50 from Y 124.
+                    logicEditorButtons[5 + num].setPos(120 + totalWidth, 124 + (i * 50));
                     logicEditorButtons[5 + num].setFunc1(4);
                     // func2 holds the row and func3 the column, so the handler can find the cell
                     // from those two values alone.
@@ -1001,7 +995,7 @@ namespace Xbox_360_Test_One
             }
 
             //Start the Main Loop Music
-            playSound(8, false);
+            playSound(SOUND_INTRO, false);
         }
     }
 }

@@ -99,7 +99,7 @@ namespace Xbox_360_Test_One
                         gpCap = GamePad.GetCapabilities(PlayerIndex.One);
                         if (gpCap.GamePadType == GamePadType.Guitar || GamePad.GetCapabilities(PlayerIndex.One).GamePadType == GamePadType.AlternateGuitar)
                         {
-                            errorMsg = S5_LOCALSETRAND;
+                            errorMsg = 35;
                             errorTimer = DEFAULT_ERROR_TIMER;
                         }
                         continue;
@@ -122,7 +122,7 @@ namespace Xbox_360_Test_One
                         gpCap = GamePad.GetCapabilities(PlayerIndex.Two);
                         if (gpCap.GamePadType == GamePadType.Guitar || GamePad.GetCapabilities(PlayerIndex.Two).GamePadType == GamePadType.AlternateGuitar)
                         {
-                            errorMsg = S5_LOCALSETRAND;
+                            errorMsg = 35;
                             errorTimer = DEFAULT_ERROR_TIMER;
                         }
                         continue;
@@ -145,7 +145,7 @@ namespace Xbox_360_Test_One
                         gpCap = GamePad.GetCapabilities(PlayerIndex.Three);
                         if (gpCap.GamePadType == GamePadType.Guitar || GamePad.GetCapabilities(PlayerIndex.Three).GamePadType == GamePadType.AlternateGuitar)
                         {
-                            errorMsg = S5_LOCALSETRAND;
+                            errorMsg = 35;
                             errorTimer = DEFAULT_ERROR_TIMER;
                         }
                         continue;
@@ -168,7 +168,7 @@ namespace Xbox_360_Test_One
                         gpCap = GamePad.GetCapabilities(PlayerIndex.Four);
                         if (gpCap.GamePadType == GamePadType.Guitar || GamePad.GetCapabilities(PlayerIndex.Four).GamePadType == GamePadType.AlternateGuitar)
                         {
-                            errorMsg = S5_LOCALSETRAND;
+                            errorMsg = 35;
                             errorTimer = DEFAULT_ERROR_TIMER;
                         }
                         continue;
@@ -269,20 +269,20 @@ namespace Xbox_360_Test_One
 
                             case STATE_EDIT:
 
-                                // Phrase text is limited to DEFAULT_LOGIC_COUNT characters. It is
-                                // stored against the id held in the selected sentence slot, for a
-                                // map or an object depending on the editor mode.
+                                // Phrase text is limited to 50 characters. It is stored against
+                                // the id held in the selected sentence slot, for a map or an
+                                // object depending on the editor mode.
                                 if (editor.getEditorMode() == EM_MAP_ARRIVE)
                                 {
-                                    if (keyboardInput.Length > DEFAULT_LOGIC_COUNT)
-                                        keyboardInput = keyboardInput.Remove(DEFAULT_LOGIC_COUNT, keyboardInput.Length - DEFAULT_LOGIC_COUNT);
+                                    if (keyboardInput.Length > 50)
+                                        keyboardInput = keyboardInput.Remove(50, keyboardInput.Length - 50);
 
                                     world.setGamePhrase(world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected), keyboardInput);
                                 }
                                 else if (editor.getEditorMode() == EM_OBJ_ARRIVE)
                                 {
-                                    if (keyboardInput.Length > DEFAULT_LOGIC_COUNT)
-                                        keyboardInput = keyboardInput.Remove(DEFAULT_LOGIC_COUNT, keyboardInput.Length - DEFAULT_LOGIC_COUNT);
+                                    if (keyboardInput.Length > 50)
+                                        keyboardInput = keyboardInput.Remove(50, keyboardInput.Length - 50);
 
                                     world.setGamePhrase(world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected), keyboardInput);
                                 }
@@ -777,7 +777,7 @@ namespace Xbox_360_Test_One
                             // A parameter's upper bound depends on the type of the keyword before
                             // it. Type 1 parameters cannot be changed. Type 0 is bounded by the
                             // map's object count, type 8 by the map count, type 6 by 1023 phrase
-                            // ids, and type 2 by DEFAULT_LOGIC_COUNT.
+                            // ids, and type 2 by the 50 global scores.
                             if (sentenceIdSelected == 1 || sentenceIdSelected == 4 || sentenceIdSelected == 7)
                             {
                                 if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 1) // if on a sub branch
@@ -808,7 +808,7 @@ namespace Xbox_360_Test_One
                                 }
                                 else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 2)
                                 {
-                                    if (logicId + 1 >= DEFAULT_LOGIC_COUNT)
+                                    if (logicId + 1 >= 50)
                                     {
                                         return;
                                     }
@@ -2108,10 +2108,9 @@ namespace Xbox_360_Test_One
 
                                             case 1: // Add object
                                                 // New objects are placed relative to the camera, at
-                                                // (640, 384) minus DEFAULT_OBJECT_COUNT on each
-                                                // axis. The last object index is selected even when
-                                                // adding failed.
-                                                if (!world.gMap[world.getCurrentMap()].addObject((int)camera.X - DEFAULT_OBJECT_COUNT + 640, (int)camera.Y - DEFAULT_OBJECT_COUNT + 384, treeTex))
+                                                // (640, 384) minus 150 on each axis. The last
+                                                // object index is selected even when adding failed.
+                                                if (!world.gMap[world.getCurrentMap()].addObject((int)camera.X - 150 + 640, (int)camera.Y - 150 + 384, treeTex))
                                                 {
                                                     errorMsg = 2;
                                                     errorTimer = DEFAULT_ERROR_TIMER;
@@ -2290,7 +2289,7 @@ namespace Xbox_360_Test_One
 
                                                     // The image list scrolls by rows of 7. Scrolling
                                                     // down stops once firstImage is 6 or less, and
-                                                    // scrolling up stops at TILE_SIZE.
+                                                    // scrolling up stops at 140.
                                                     if (firstImage <= 6)
                                                         break;
                                                     firstImage -= 7;
@@ -2298,7 +2297,7 @@ namespace Xbox_360_Test_One
 
                                                 case 3: // Scroll up
 
-                                                    if (firstImage >= TILE_SIZE)
+                                                    if (firstImage >= 140)
                                                         break;
                                                     firstImage += 7;
 
@@ -2340,7 +2339,7 @@ namespace Xbox_360_Test_One
                                             return;
 
                                         case 3:
-                                            world.gMap[world.getCurrentMap()].addObject((int)camera.X - DEFAULT_OBJECT_COUNT + 640, (int)camera.Y - DEFAULT_OBJECT_COUNT + 384, treeTex);
+                                            world.gMap[world.getCurrentMap()].addObject((int)camera.X - 150 + 640, (int)camera.Y - 150 + 384, treeTex);
                                             objList[0] = world.gMap[world.getCurrentMap()].getObjectCount() - 1;
                                             objListAmount = 1;
                                             editor.setCurrentObject(world.gMap[world.getCurrentMap()].getObjectCount() - 1);

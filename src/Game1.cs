@@ -400,7 +400,7 @@ namespace Xbox_360_Test_One {
 			}
 
 			//clear global score
-			for (int i = 0; i < DEFAULT_LOGIC_COUNT; i++) {
+			for (int i = 0; i < 50; i++) {
 				world.setGlobalScore(i, 0);
 			}
 

@@ -27,25 +27,25 @@ namespace Xbox_360_Test_One
             //Black background.
             GraphicsDevice.Clear(ClearOptions.Target | ClearOptions.DepthBuffer, Color.Black, 1.0f, 0);
 
-            if (gameState == 0)
+            if (gameState == STATE_MENU)
             {
                 displayMainMenu();
             }
-            else if (gameState == 1)
+            else if (gameState == STATE_PLAY)
             {
                 displayGameMode();
                 updateGameLogic();
             }
-            else if (gameState == 2)
+            else if (gameState == STATE_SPLASH)
             {
                 displaySplashScreens();
             }
-            else if(gameState == 4)
+            else if(gameState == STATE_EDIT)
             {
                 editorFadeControl();
                 displayGameEditor();
             }
-            else if(gameState == 5)
+            else if(gameState == STATE_TEST)
             {
                 displayTestEditor();
                 updateGameLogic();
@@ -58,7 +58,7 @@ namespace Xbox_360_Test_One
 
             // The phrase box is drawn only in play and test modes, above the map and the help
             // menu.
-            if ((gameState == 1) || (gameState == 5))
+            if ((gameState == STATE_PLAY) || (gameState == STATE_TEST))
             {
                 if (phraseActive)
                 {
@@ -74,23 +74,23 @@ namespace Xbox_360_Test_One
 
         private void checkDrawTime()
         {
-            // Each map change first sets the editor mode to 0, then clears its own flag so it runs
-            // only once.
+            // Each map change first sets the editor mode to EDITOR_NONE, then clears its own flag so
+            // it runs only once.
             if (addMap != 0)
             {
-                editor.setEditorMode(0);
+                editor.setEditorMode(EDITOR_NONE);
                 world.addMap();
                 addMap = 0;
             }
             if (copyMap != 0)
             {
-                editor.setEditorMode(0);
+                editor.setEditorMode(EDITOR_NONE);
                 world.copyMap(world.getCurrentMap());
                 copyMap = 0;
             }
             if (deleteMap != 0)
             {
-                editor.setEditorMode(0);
+                editor.setEditorMode(EDITOR_NONE);
                 world.deleteMap(world.getCurrentMap());
                 // After a delete the view goes back to map 0 with the camera at the origin.
                 world.setCurrentMap(0);
@@ -100,7 +100,7 @@ namespace Xbox_360_Test_One
             }
             if (nextMap != 0)
             {
-                editor.setEditorMode(0);
+                editor.setEditorMode(EDITOR_NONE);
                 world.setCurrentMap(world.getCurrentMap() + 1);
                 camera.X = 0.0f;
                 camera.Y = 0.0f;
@@ -108,7 +108,7 @@ namespace Xbox_360_Test_One
             }
             if (prevMap != 0)
             {
-                editor.setEditorMode(0);
+                editor.setEditorMode(EDITOR_NONE);
                 world.setCurrentMap(world.getCurrentMap() - 1);
                 camera.X = 0.0f;
                 camera.Y = 0.0f;
@@ -130,13 +130,13 @@ namespace Xbox_360_Test_One
             // one for 1, or both steps would run in the same frame.
             if (enterTestMode == 2)
             {
-                editor.setEditorMode(0);
+                editor.setEditorMode(EDITOR_NONE);
                 editor.setCamPos(new Vector2(camera.X, camera.Y));
                 editor.setLastMap(world.getCurrentMap());
                 // The editor's world is kept as a clone so that play in test mode cannot change
                 // it.
                 worldBackup = world.Clone();
-                gameState = 5;
+                gameState = STATE_TEST;
                 enterTestMode = 0;
                 errorTimer = 0;
             }
@@ -157,7 +157,7 @@ namespace Xbox_360_Test_One
                 camera.X = editor.getCamPos().X;
                 camera.Y = editor.getCamPos().Y;
                 stopAllSounds();
-                gameState = 4;
+                gameState = STATE_EDIT;
                 exitTestMode = 0;
                 errorTimer = 0;
                 // The pointer is centred on the viewport when returning to the editor.
@@ -224,7 +224,7 @@ namespace Xbox_360_Test_One
             else
             {
                 // On this frame nothing is drawn, but Begin and End still run as a pair.
-                gameState = 0;
+                gameState = STATE_MENU;
             }
 
             spriteBatch.End();

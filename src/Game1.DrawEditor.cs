@@ -37,8 +37,8 @@ namespace Xbox_360_Test_One
                     renderGameSprite(i * TILE_SIZE, j * TILE_SIZE, 135, 135, world.gMap[world.getCurrentMap()].gTile[i, j].getTexture(), world.gMap[world.getCurrentMap()].gTile[i, j].getTexIdent());
 
                     //Highlight selected tile(s)
-                    if ((editor.getEditorMode() == 1 && tileListAmount == 0 && i == editor.getCurrentTile().X && j == editor.getCurrentTile().Y) || //single
-                       (editor.getEditorMode() == 1 && tileListAmount > 0 && tileInList(i, j))) //multiple
+                    if ((editor.getEditorMode() == EDITOR_TILE && tileListAmount == 0 && i == editor.getCurrentTile().X && j == editor.getCurrentTile().Y) || //single
+                       (editor.getEditorMode() == EDITOR_TILE && tileListAmount > 0 && tileInList(i, j))) //multiple
                     {
                         // The blur sprite is drawn over the tile as the selection mark; -1 is
                         // passed as the texture identifier in place of a tile's own.
@@ -67,8 +67,8 @@ namespace Xbox_360_Test_One
                         }                        
 
                         //Highlight item if selected
-                        if ((editor.getEditorMode() == 2 && i == editor.getCurrentObject() && objListAmount == 0) || //single
-                            (editor.getEditorMode() == 2 && objListAmount > 0 && objectInList(i))) //multiple
+                        if ((editor.getEditorMode() == EDITOR_OBJECT && i == editor.getCurrentObject() && objListAmount == 0) || //single
+                            (editor.getEditorMode() == EDITOR_OBJECT && objListAmount > 0 && objectInList(i))) //multiple
                         {
                             renderGameSprite((int)world.gMap[world.getCurrentMap()].gObject[i].getPosX(), (int)world.gMap[world.getCurrentMap()].gObject[i].getPosY(), (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().X, (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().Y, blur, -1);
                         }
@@ -76,7 +76,7 @@ namespace Xbox_360_Test_One
             }
 
             //Return control to the Logic Editor since it has its own display instructions
-            if (editor.getEditorMode() == 8 || editor.getEditorMode() == 10)
+            if (editor.getEditorMode() == EDITOR_GLOBALLOGIC || editor.getEditorMode() == EDITOR_LOCALLOGIC)
             {
                 // The logic editor draws its own UI and ends the batch itself; returning here
                 // avoids drawing the editor menu and avoids calling End a second time.
@@ -164,7 +164,7 @@ namespace Xbox_360_Test_One
             }
             
             //Draw map changer for playtesting and tile/object menu
-            if (editor.getEditorMode() != 9 && editor.getEditorMode() != 4 && editor.getEditorMode() != 3)
+            if (editor.getEditorMode() != EDITOR_EXIT && editor.getEditorMode() != EDITOR_HELP && editor.getEditorMode() != EDITOR_SAVE)
             {
                 // The upper map number is getMapCount() - 1 because map indices start at 0; with 3
                 // maps the text reads "Current Map: 0/2". The gap in the string leaves room for
@@ -174,7 +174,7 @@ namespace Xbox_360_Test_One
             }
            
             //Draw text for different editor modes
-            if (editor.getEditorMode() == 0) // General Editor
+            if (editor.getEditorMode() == EDITOR_NONE) // General Editor
             {
                 spriteBatch.DrawString(font, " Game World Editor", new Vector2(50f, 530f), Color.Yellow);
                 spriteBatch.DrawString(font, " Welcome to the Game World Editor!", new Vector2(50f, 560f), Color.White);
@@ -189,7 +189,7 @@ namespace Xbox_360_Test_One
                 spriteBatch.Draw(cLBump, new Rectangle(860, 560, 28, 28), Color.White);
                 spriteBatch.Draw(cRBump, new Rectangle(890, 560, 28, 28), Color.White);               
             }
-            else if (editor.getEditorMode() == 1) // Tile Editor
+            else if (editor.getEditorMode() == EDITOR_TILE) // Tile Editor
             {
                 spriteBatch.DrawString(font, " Tile Editor (" + editor.getCurrentTile().X + "," + editor.getCurrentTile().Y + ")", new Vector2(50f, 530f), Color.Yellow);
                 spriteBatch.DrawString(font, " Controls", new Vector2(50f, 590f), Color.Yellow);
@@ -206,7 +206,7 @@ namespace Xbox_360_Test_One
                 spriteBatch.Draw(cY, new Rectangle(450, 650, 28, 28), Color.White);
                 spriteBatch.Draw(cA, new Rectangle(450, 590, 28, 28), Color.White);
             }
-            else if (editor.getEditorMode() == 2) // Object Editor
+            else if (editor.getEditorMode() == EDITOR_OBJECT) // Object Editor
             {
                 string objDisplay = "";
                 // Any solid state other than 0 is shown as "Yes".
@@ -249,7 +249,7 @@ namespace Xbox_360_Test_One
                 spriteBatch.Draw(cLThumb, new Rectangle(850, 560, 28, 28), Color.White);
 
             }
-            else if (editor.getEditorMode() == 4) // Help Menu
+            else if (editor.getEditorMode() == EDITOR_HELP) // Help Menu
             {
                 // Leaving the tile or object editor for any of these menu modes closes the image
                 // gallery, so it is not drawn at the bottom of this method.
@@ -258,21 +258,21 @@ namespace Xbox_360_Test_One
                 spriteBatch.DrawString(font, " Press BACK to access the help system at any time outside of gameplay.", new Vector2(50f, 590f), Color.White);
                 spriteBatch.DrawString(font, " For further help, including tutorials, please visit http://www.toolkit-help.example.", new Vector2(50f, 650f), Color.White); 
             }
-            else if (editor.getEditorMode() == 3) // Save Menu
+            else if (editor.getEditorMode() == EDITOR_SAVE) // Save Menu
             {
                 imageMenu = false;
                 spriteBatch.DrawString(font, " Save Game World", new Vector2(50f, 530f), Color.Yellow);
                 spriteBatch.DrawString(font, " Save the game", new Vector2(100f, 575f), Color.White);
                 spriteBatch.DrawString(font, " (WARNING: DO NOT REMOVE YOUR STORAGE DEVICE UNTIL THE SAVE IS COMPLETED!)", new Vector2(100f, 620f), Color.Yellow);
             }
-            else if (editor.getEditorMode() == 5) // Create Map
+            else if (editor.getEditorMode() == EDITOR_NEWMAP) // Create Map
             {
                 imageMenu = false;
                 spriteBatch.DrawString(font, " Create or Copy a Map", new Vector2(50f, 530f), Color.Yellow);
                 spriteBatch.DrawString(font, " Add a New Map", new Vector2(100f, 575f), Color.White);
                 spriteBatch.DrawString(font, " Copy this Map", new Vector2(100f, 645f), Color.White);
             }
-            else if (editor.getEditorMode() == 6) // Map Editor
+            else if (editor.getEditorMode() == EDITOR_EDITMAP) // Map Editor
             {
                 imageMenu = false;
                 spriteBatch.DrawString(font, " Edit Map Properties", new Vector2(50f, 530f), Color.Yellow);
@@ -280,18 +280,18 @@ namespace Xbox_360_Test_One
                 spriteBatch.DrawString(font, "     Resize Map", new Vector2(50f, 620f), Color.White);
                 spriteBatch.Draw(cDpad, new Rectangle(50,620,28,28), Color.White);
             }
-            else if (editor.getEditorMode() == 7) // Delete Map
+            else if (editor.getEditorMode() == EDITOR_DELETEMAP) // Delete Map
             {
                 imageMenu = false;
                 spriteBatch.DrawString(font, " Delete Map", new Vector2(50f, 530f), Color.Yellow);
                 spriteBatch.DrawString(font, " Delete this Map", new Vector2(100f, 575f), Color.White);
             }
-            else if (editor.getEditorMode() == 8) // Game Logic
+            else if (editor.getEditorMode() == EDITOR_GLOBALLOGIC) // Game Logic
             {
                 imageMenu = false;
                 spriteBatch.DrawString(font, " Game Logic", new Vector2(50f, 530f), Color.Yellow);                
             }
-            else if (editor.getEditorMode() == 9) //Exiting Editor
+            else if (editor.getEditorMode() == EDITOR_EXIT) //Exiting Editor
             {
                 imageMenu = false;
                 spriteBatch.DrawString(font, " Leaving the Game World Editor?", new Vector2(50f, 530f), Color.Yellow);

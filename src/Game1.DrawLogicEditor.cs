@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using System.IO.IsolatedStorage;
 using Microsoft.Xna.Framework.Storage;
-using gLogic = Xbox_360_Test_One.gameLogic;
 namespace Xbox_360_Test_One
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
@@ -119,7 +118,7 @@ namespace Xbox_360_Test_One
 
 
             //the logic editor itself
-            if (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC)
+            if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
             {
                 spriteBatch.DrawString(font, "Global Game Logic Editor", new Vector2(100, 80), Color.Yellow);
                 // At most nine sentences are shown from firstLogicSentence. The loop stops early
@@ -134,7 +133,7 @@ namespace Xbox_360_Test_One
                     // at 290, position 3 at 390, position 4 at 590, position 5 at 640, position 6
                     // at 740, position 7 at 990 and position 8 at 1070.
                     newXPos = 0;
-                    for (int scanX = 0; scanX < gLogic.LOGIC_ID_AMOUNT; ++scanX)
+                    for (int scanX = 0; scanX < gameLogic.LOGIC_ID_AMOUNT; ++scanX)
                     {
                         //making the columns
                         if (scanX == 0)
@@ -156,12 +155,12 @@ namespace Xbox_360_Test_One
                         else if (scanX == 8)
                             newXPos += 80;
 
-                        // Positions 2 to 4 are hidden when the first word's type is GLOBAL_,
-                        // GLOBAL_LOCAL or GLOBAL_INHERIT. Their column space stays reserved so
+                        // Positions 2 to 4 are hidden when the first word's type is TYPE_NONE,
+                        // TYPE_PUSHRELEASE or TYPE_POSVALUE. Their column space stays reserved so
                         // later words do not shift.
-                        if(scanX < 2 || scanX > 4 || (logicIdToType(0,world.gMap[world.getCurrentMap()].gLogic[scanY].getLogicId(0)) != gLogic.LogicModes.GLOBAL_ 
-                            && logicIdToType(0,world.gMap[world.getCurrentMap()].gLogic[scanY].getLogicId(0)) != gLogic.LogicModes.GLOBAL_LOCAL 
-                            && logicIdToType(0,world.gMap[world.getCurrentMap()].gLogic[scanY].getLogicId(0)) != gLogic.LogicModes.GLOBAL_INHERIT))
+                        if(scanX < 2 || scanX > 4 || (logicIdToType(0,world.gMap[world.getCurrentMap()].gLogic[scanY].getLogicId(0)) != TYPE_NONE 
+                            && logicIdToType(0,world.gMap[world.getCurrentMap()].gLogic[scanY].getLogicId(0)) != TYPE_PUSHRELEASE 
+                            && logicIdToType(0,world.gMap[world.getCurrentMap()].gLogic[scanY].getLogicId(0)) != TYPE_POSVALUE))
                         {
                             //display the number on the top of every row
                             if (newXPos == 0)
@@ -188,7 +187,7 @@ namespace Xbox_360_Test_One
                         break;
 
                     newXPos = 0;
-                    for (int scanX = 0; scanX < gLogic.LOGIC_ID_AMOUNT; ++scanX)
+                    for (int scanX = 0; scanX < gameLogic.LOGIC_ID_AMOUNT; ++scanX)
                     {
                         //making the columns
                         if (scanX == 0)
@@ -211,10 +210,10 @@ namespace Xbox_360_Test_One
                             newXPos += 80;
 
                         // Same hiding rule as the global branch: positions 2 to 4 are left blank
-                        // after a GLOBAL_, GLOBAL_LOCAL or GLOBAL_INHERIT first word.
-                        if (scanX < 2 || scanX > 4 || (logicIdToType(0, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[scanY].getLogicId(0)) != gLogic.LogicModes.GLOBAL_
-                            && logicIdToType(0, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[scanY].getLogicId(0)) != gLogic.LogicModes.GLOBAL_LOCAL
-                            && logicIdToType(0, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[scanY].getLogicId(0)) != gLogic.LogicModes.GLOBAL_INHERIT))
+                        // after a TYPE_NONE, TYPE_PUSHRELEASE or TYPE_POSVALUE first word.
+                        if (scanX < 2 || scanX > 4 || (logicIdToType(0, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[scanY].getLogicId(0)) != TYPE_NONE
+                            && logicIdToType(0, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[scanY].getLogicId(0)) != TYPE_PUSHRELEASE
+                            && logicIdToType(0, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[scanY].getLogicId(0)) != TYPE_POSVALUE))
                         {
                             //display the number on the top of every row
                             if (newXPos == 0)
@@ -282,7 +281,7 @@ namespace Xbox_360_Test_One
                 int glogicId, tileScan=0;
                 // The sentence whose word is being chosen: the map's in global logic mode, else the
                 // current object's.
-                gLogic chosenSentence = editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC ? world.gMap[world.getCurrentMap()].gLogic[sentenceSelected] : world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected];
+                gameLogic chosenSentence = editor.getEditorMode() == EDITOR_GLOBALLOGIC ? world.gMap[world.getCurrentMap()].gLogic[sentenceSelected] : world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected];
                 // positionSelected is the screen row of the current word. This first pass walks to
                 // higher ids and moves one row down for each word shown.
                 int positionSelected = sentencePositionSelected;
@@ -291,7 +290,7 @@ namespace Xbox_360_Test_One
                 for (int scanY = sentenceIdSelected; scanY < sentenceIdSelected + 10; ++scanY)
                 {
                     glogicId = 0;
-                    if (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC)
+                    if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                     {
                         // The candidate id is the current value plus tileScan, so the first slot
                         // shows the current word itself.
@@ -321,17 +320,17 @@ namespace Xbox_360_Test_One
                         else if (sentenceIdSelected != 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
                             //draws the sprite
-                            if (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == gLogic.LogicModes.OBJECT_
+                            if (editor.getEditorMode() == EDITOR_GLOBALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
                                     && world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
                             {
                                 // The preview uses the texture of the object whose index is this
                                 // candidate id. It applies only when the previous word's type is
-                                // OBJECT_ and the id is not negative.
+                                // TYPE_OBJECT and the id is not negative.
                                 renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
                                     world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected)+ tileScan].getTexIdent());
                             }
 
-                            if (editor.getEditorMode() == gameEditor.EditorModes.LOCAL_LOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == gLogic.LogicModes.OBJECT_
+                            if (editor.getEditorMode() == EDITOR_LOCALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
                                     && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
                             {
                                 // The same preview for the current object's own sentences.
@@ -355,14 +354,14 @@ namespace Xbox_360_Test_One
                         else if (sentenceIdSelected != 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
                             //draws the sprite
-                            if (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == gLogic.LogicModes.OBJECT_
+                            if (editor.getEditorMode() == EDITOR_GLOBALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
                                 && world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
                             {
                                 renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
                                     world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent());
                             }
 
-                            if (editor.getEditorMode() == gameEditor.EditorModes.LOCAL_LOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == gLogic.LogicModes.OBJECT_
+                            if (editor.getEditorMode() == EDITOR_LOCALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
                                     && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
                             {
                                 renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
@@ -387,7 +386,7 @@ namespace Xbox_360_Test_One
                 for (int scanY = sentenceIdSelected; scanY < sentenceIdSelected + 10; ++scanY)
                 {
                     glogicId = 0;
-                    if (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC)
+                    if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                     {
                         // Subtracting tileScan can go below zero. That is why the preview checks
                         // in this pass test glogicId >= 0, in place of the upper GAME_IMAGE_COUNT
@@ -423,7 +422,7 @@ namespace Xbox_360_Test_One
                         else if (sentenceIdSelected!=0 && glogicId >= 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
                             //draws the sprite
-                            if (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == gLogic.LogicModes.OBJECT_
+                            if (editor.getEditorMode() == EDITOR_GLOBALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
                                 && world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan >= 0)
                             {
                                 // The object index is the current value minus tileScan, guarded to
@@ -433,7 +432,7 @@ namespace Xbox_360_Test_One
                                     world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent());
                             }
 
-                            if (editor.getEditorMode() == gameEditor.EditorModes.LOCAL_LOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == gLogic.LogicModes.OBJECT_
+                            if (editor.getEditorMode() == EDITOR_LOCALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
                                 && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan >= 0)
                             {
                                 renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent()],
@@ -465,7 +464,7 @@ namespace Xbox_360_Test_One
                 // The panel always shows the stored word, not a scrolled candidate, because
                 // tileScan is not applied here.
                 glogicId = 0;
-                if (editor.getEditorMode() == gameEditor.EditorModes.GLOBAL_LOGIC)
+                if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                 {
                     glogicId = world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected);
                 }

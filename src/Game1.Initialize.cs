@@ -20,7 +20,7 @@ namespace Xbox_360_Test_One
         gameObject mousePointer = new gameObject();
         int buttonHovered = -1;
         menuShell menuUI = new menuShell(), menuGE = new menuShell();
-        int gameState = 2;//0=main menu 1=game world editor 2=splash screen 3=attract mode 4=playing 5=game editor
+        int gameState = STATE_SPLASH;
         bool[] buttonPressed = new bool[4];
         string keyboardInput = "";
         int gotoMap = -1;
@@ -178,21 +178,21 @@ namespace Xbox_360_Test_One
             world.setGameName(name);
             camera.X = 0;
             camera.Y = 0;
-            // Logic slot 0 holds the start rule; slot index 6 is given S5_ENDGAME.
-            world.gMap[0].gLogic[0].setLogicId(0, 24);//starting function
+            // Logic slot 0 ends the game when START is pressed.
+            world.gMap[0].gLogic[0].setLogicId(0, S1_START);
             world.gMap[0].gLogic[0].setLogicId(1, 0);
             world.gMap[0].gLogic[0].setLogicId(6, S5_ENDGAME);
-            // Logic slot 1 holds the pause rule.
-            world.gMap[0].gLogic[1].setLogicId(0, 32);//pause
-            world.gMap[0].gLogic[1].setLogicId(6, 3);
+            // Logic slot 1 shows phrase 1 once.
+            world.gMap[0].gLogic[1].setLogicId(0, S1_DOONCE);
+            world.gMap[0].gLogic[1].setLogicId(6, S5_DISPLAYPHRASE);
             world.gMap[0].gLogic[1].setLogicId(7, 1);
             // The leading spaces push the text to the right where this phrase is drawn.
             world.setGamePhrase(1, "                         Press START to quit the game");
             // The count is set after both slots are filled, so exactly these two logic entries are
             // active on the new map.
             world.gMap[0].setLogicCount(2);
-            // State 4 means playing, so a new game starts running at once.
-            gameState = 4;
+            // A new game opens in the world editor.
+            gameState = STATE_EDIT;
         }
 
         void beginTestEditor()
@@ -318,14 +318,14 @@ namespace Xbox_360_Test_One
             GameLoadEditRequested = false;
             GameLoadPlayRequested = false;
             GameDeleteRequested = false;
-            // States 1, 4 and 5 (world editor, playing and game editor) hold a loaded game, which
-            // is unloaded before the menu is shown.
-            if (gameState == 1 || gameState == 4 || gameState == 5)
+            // Playing, the world editor and test play hold a loaded game, which is unloaded before
+            // the menu is shown.
+            if (gameState == STATE_PLAY || gameState == STATE_EDIT || gameState == STATE_TEST)
             {
                 unloadGame();
             }
             menuUI.setCurMenu(0);
-            gameState = 0;
+            gameState = STATE_MENU;
             // Notice 10 reports the storage error once the menu appears, and memorySelector is set
             // again so a device can be picked.
             errorTimer = DEFAULT_ERROR_TIMER;

@@ -113,19 +113,19 @@ namespace Xbox_360_Test_One
                 // action with no effect.
                 case 39:
                     /* End Game - Go To Main Menu */
-                    if (gameState == 5)
+                    if (gameState == STATE_TEST)
                     {
                         /* Editor */
                         endTestEditor();
                     }
-                    else if (gameState == 1)
+                    else if (gameState == STATE_PLAY)
                     {
                         /* Game */
                         unloadGame();
                         // The menu must be set before gameState returns to 0, so the first menu
                         // frame shows menu 1.
                         menuUI.setCurMenu(1);
-                        gameState = 0;
+                        gameState = STATE_MENU;
                     }
                     break;
                 case 27:
@@ -755,7 +755,7 @@ namespace Xbox_360_Test_One
         /// </summary>
         void handleVideo()
         {
-            if (!Guide.IsTrialMode && gameState == 0 && menuUI.getCurMenu() == 1 || Guide.IsTrialMode && gameState == 0 && menuUI.getCurMenu() == 7)
+            if (!Guide.IsTrialMode && gameState == STATE_MENU && menuUI.getCurMenu() == 1 || Guide.IsTrialMode && gameState == STATE_MENU && menuUI.getCurMenu() == 7)
             {
                 // In trial mode the video switches to full-screen the first time only; clearing
                 // showVideoInTrial keeps this from happening again.

@@ -30,7 +30,7 @@ namespace Xbox_360_Test_One
             // Editor mode 8 edits the logic owned by the current map, and every other mode edits
             // the logic of the currently selected object. The two sentence lists are separate, so
             // idSentenceReal must index the list that matches the mode.
-            if (editor.getEditorMode() == 8)
+            if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
             {
                 sentenceReal = idSentenceReal;
                 gmUse = true;
@@ -871,7 +871,7 @@ namespace Xbox_360_Test_One
 
             // Mode 8 again selects map logic. Here it only decides which list the previous slot is
             // read from and which actions are hidden.
-            if (editor.getEditorMode() == 8)
+            if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
             {
                 gmUse = true;
             }

@@ -51,7 +51,7 @@ namespace Xbox_360_Test_One
                     gamer.Presence.PresenceMode = (GamerPresenceMode)53;
                 else if (gameState == STATE_TEST)
                     gamer.Presence.PresenceMode = (GamerPresenceMode)16;
-                else if (gameState == 2)
+                else if (gameState == STATE_SPLASH)
                     gamer.Presence.PresenceMode = (GamerPresenceMode)47;
             }
 
@@ -272,14 +272,14 @@ namespace Xbox_360_Test_One
                                 // Phrase text is limited to 50 characters. It is stored against
                                 // the id held in the selected sentence slot, for a map or an
                                 // object depending on the editor mode.
-                                if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                                if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                 {
                                     if (keyboardInput.Length > 50)
                                         keyboardInput = keyboardInput.Remove(50, keyboardInput.Length - 50);
 
                                     world.setGamePhrase(world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected), keyboardInput);
                                 }
-                                else if (editor.getEditorMode() == EM_OBJ_ARRIVE)
+                                else if (editor.getEditorMode() == EDITOR_LOCALLOGIC)
                                 {
                                     if (keyboardInput.Length > 50)
                                         keyboardInput = keyboardInput.Remove(50, keyboardInput.Length - 50);
@@ -659,7 +659,7 @@ namespace Xbox_360_Test_One
                                 // Image buttons are only live while the image picker is open in
                                 // tile or object mode. They report j + 100. Only slots 0 to 23
                                 // count, and slot 21 is left out.
-                                if (editor.getEditorMode() == EM_TILE || editor.getEditorMode() == EM_OBJECT)
+                                if (editor.getEditorMode() == EDITOR_TILE || editor.getEditorMode() == EDITOR_OBJECT)
                                 {
                                     Rectangle imageBase;
                                     imageBase = new Rectangle(imageButtons[j].getPosX(), imageButtons[j].getPosY(), imageButtons[j].getSizeX(), imageButtons[j].getSizeY());
@@ -676,7 +676,7 @@ namespace Xbox_360_Test_One
                         // In the logic editors, logic buttons 4 down to 1 are checked last, so the
                         // lowest overlapping index wins. Their ids are reported without an offset
                         // and share the range used by general menu buttons.
-                        if (editor.getEditorMode() == EM_OBJ_ARRIVE || editor.getEditorMode() == EM_MAP_ARRIVE)
+                        if (editor.getEditorMode() == EDITOR_LOCALLOGIC || editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                         {
                             for (int j = 4; j > 0; j--)
                             {
@@ -727,7 +727,7 @@ namespace Xbox_360_Test_One
                         int logicId = 0;
                         int prevLogicId = 0;
 
-                        if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                        if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                         {
                             logicId = world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected);
                             if (sentenceIdSelected == 1 || sentenceIdSelected == 4 || sentenceIdSelected == 7)
@@ -836,7 +836,7 @@ namespace Xbox_360_Test_One
                             // to 0, so a value chosen for the old keyword does not carry over.
                             if (sentenceIdSelected == 0 || sentenceIdSelected == 3 || sentenceIdSelected == 6) // Causes , Triggers , Actions
                             {
-                                if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                                if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                 {
                                     world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].setLogicId(sentenceIdSelected + 1, 0);
                                 }
@@ -877,7 +877,7 @@ namespace Xbox_360_Test_One
                             // On an object sentence, the slot 1 parameter stays pinned to the
                             // current object unless the cause is type 4 or 2. Scrolling it just
                             // reasserts that value and returns.
-                            if (editor.getEditorMode() == EM_OBJ_ARRIVE
+                            if (editor.getEditorMode() == EDITOR_LOCALLOGIC
                                 && logicIdToType(sentenceIdSelected - 1, prevLogicId) != 4
                                 && logicIdToType(sentenceIdSelected - 1, prevLogicId) != 2
                                 && sentenceIdSelected == 1)
@@ -888,7 +888,7 @@ namespace Xbox_360_Test_One
 
                             // Steps one id forward, then keeps stepping while logicIdToString
                             // reports "SKIP", so unused ids are never left selected.
-                            if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                            if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                             {
                                 world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].setLogicId(sentenceIdSelected, logicId + 1);
                                 logicId++;
@@ -975,7 +975,7 @@ namespace Xbox_360_Test_One
 
                                 }
 
-                                if (editor.getEditorMode() == EM_OBJ_ARRIVE
+                                if (editor.getEditorMode() == EDITOR_LOCALLOGIC
                                     && logicIdToType(sentenceIdSelected - 1, prevLogicId) != 4
                                     && logicIdToType(sentenceIdSelected - 1, prevLogicId) != 2
                                     && sentenceIdSelected == 1)
@@ -988,7 +988,7 @@ namespace Xbox_360_Test_One
                                 // stepping back.
                                 if (sentenceIdSelected == 0 || sentenceIdSelected == 3 || sentenceIdSelected == 6) // Causes , Triggers , Actions
                                 {
-                                    if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                                    if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                     {
                                         world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].setLogicId(sentenceIdSelected + 1, 0);
                                     }
@@ -1019,7 +1019,7 @@ namespace Xbox_360_Test_One
                                     }
                                 }
 
-                                if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                                if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                 {
                                     // Map sentences never store a value below 0, but logicId
                                     // itself still decreases while SKIP ids are passed over.
@@ -1129,7 +1129,7 @@ namespace Xbox_360_Test_One
                     logicCompleted = true;
                     if (gameState == STATE_EDIT)
                     {
-                        if (editor.getEditorMode() == EM_OBJECT)
+                        if (editor.getEditorMode() == EDITOR_OBJECT)
                         {
                             if (objListAmount == 0)
                             {
@@ -1171,7 +1171,7 @@ namespace Xbox_360_Test_One
                         padState = GamePad.GetState(playerIndex);
                         // Holding LT in object mode resizes the object by 10 pixels per frame on
                         // each axis; pushing up makes it taller. Neither side goes below 50.
-                        if (editor.getEditorMode() == EM_OBJECT && padState.Triggers.Left > 0.0f)
+                        if (editor.getEditorMode() == EDITOR_OBJECT && padState.Triggers.Left > 0.0f)
                         {
                             world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].setSize(world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].getSize().X + padState.ThumbSticks.Right.X * 10, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].getSize().Y - padState.ThumbSticks.Right.Y * 10);
 
@@ -1314,7 +1314,7 @@ namespace Xbox_360_Test_One
                         // In the logic editors, X copies the sentence under the pointer. Buttons
                         // are checked from 90 down to 0, and one with func1 99 blocks anything
                         // beneath it.
-                        if (editor.getEditorMode() == EM_OBJ_ARRIVE || editor.getEditorMode() == EM_MAP_ARRIVE)
+                        if (editor.getEditorMode() == EDITOR_LOCALLOGIC || editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                         {
                             for (int j = 90; j >= 0; j--)
                             {
@@ -1338,7 +1338,7 @@ namespace Xbox_360_Test_One
                                             // firstLogicSentence gives the sentence index when the
                                             // list is scrolled.
                                             sentenceSelected = (int)logicEditorButtons[j].getFunc2() + firstLogicSentence;
-                                            if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                                            if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                                 world.gMap[world.getCurrentMap()].copyLogic(sentenceSelected);
                                             else
                                                 world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].copyLogic(sentenceSelected);
@@ -1436,7 +1436,7 @@ namespace Xbox_360_Test_One
                     buttonPressed[i] = true;
                     logicCompleted = true;
                     if (gameState == STATE_EDIT)
-                        if (editor.getEditorMode() == EM_OBJECT)
+                        if (editor.getEditorMode() == EDITOR_OBJECT)
                         {
                             int currentLayer = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].getLayer();
                             if (currentLayer > 0)
@@ -1450,7 +1450,7 @@ namespace Xbox_360_Test_One
                     buttonPressed[i] = true;
                     logicCompleted = true;
                     if (gameState == STATE_EDIT)
-                        if (editor.getEditorMode() == EM_OBJECT)
+                        if (editor.getEditorMode() == EDITOR_OBJECT)
                         {
                             int currentLayer = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].getLayer();
                             if (currentLayer < 5)
@@ -1468,7 +1468,7 @@ namespace Xbox_360_Test_One
                     if (gameState == STATE_EDIT)
                     {
                         buttonPressed[i] = true;
-                        if (editor.getEditorMode() == EM_OBJ_ARRIVE || editor.getEditorMode() == EM_MAP_ARRIVE)
+                        if (editor.getEditorMode() == EDITOR_LOCALLOGIC || editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                         {
                             // In the logic editors, Y deletes the sentence under the pointer,
                             // using the same scan order and row offset as copy.
@@ -1491,7 +1491,7 @@ namespace Xbox_360_Test_One
                                     {
                                         case 4:
                                             sentenceSelected = (int)logicEditorButtons[j].getFunc2() + firstLogicSentence;
-                                            if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                                            if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                                 world.gMap[world.getCurrentMap()].deleteLogic(sentenceSelected);
                                             else
                                                 world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].deleteLogic(sentenceSelected);
@@ -1509,7 +1509,7 @@ namespace Xbox_360_Test_One
                     if (gameState == STATE_EDIT)
                     {
                         // In tile or object mode, Y also opens or closes the image picker.
-                        if (editor.getEditorMode() == EM_TILE || editor.getEditorMode() == EM_OBJECT)
+                        if (editor.getEditorMode() == EDITOR_TILE || editor.getEditorMode() == EDITOR_OBJECT)
                         {
                             if (imageMenu)
                             {
@@ -1580,7 +1580,7 @@ namespace Xbox_360_Test_One
                         }
                         else
                         {
-                            editor.setEditorMode(0); // editor toolkit
+                            editor.setEditorMode(EDITOR_NONE); // editor toolkit
                             firstLogicSentence = 0;
                         }
                     }
@@ -1605,7 +1605,7 @@ namespace Xbox_360_Test_One
                                 idSelectorMenu = false;
                             }
                             else
-                                editor.setEditorMode(0); // editor toolkit
+                                editor.setEditorMode(EDITOR_NONE); // editor toolkit
                         }
                     }
                 }
@@ -1644,7 +1644,7 @@ namespace Xbox_360_Test_One
                         // In map mode the D-pad resizes the map: up and down change the height
                         // within 4 to 79 tiles. In other modes up and down set a flag to change to
                         // the next or previous map, within range.
-                        if (editor.getEditorMode() == EM_MAP)
+                        if (editor.getEditorMode() == EDITOR_EDITMAP)
                         {
                             if (world.gMap[world.getCurrentMap()].getTileSizeH() > 4)
                                 world.gMap[world.getCurrentMap()].setTileSizeH(world.gMap[world.getCurrentMap()].getTileSizeH() - 1);
@@ -1662,7 +1662,7 @@ namespace Xbox_360_Test_One
                     if (gameState == STATE_EDIT)
                     {
                         buttonPressed[i] = true;
-                        if (editor.getEditorMode() == EM_MAP)
+                        if (editor.getEditorMode() == EDITOR_EDITMAP)
                         {
                             if (world.gMap[world.getCurrentMap()].getTileSizeH() < 79)
                                 world.gMap[world.getCurrentMap()].setTileSizeH(world.gMap[world.getCurrentMap()].getTileSizeH() + 1);
@@ -1689,7 +1689,7 @@ namespace Xbox_360_Test_One
                     }
 
                     // The width changes only in the editor's map mode.
-                    if (gameState == STATE_EDIT && editor.getEditorMode() == EM_MAP)
+                    if (gameState == STATE_EDIT && editor.getEditorMode() == EDITOR_EDITMAP)
                         if (world.gMap[world.getCurrentMap()].getTileSizeW() > 4)
                             world.gMap[world.getCurrentMap()].setTileSizeW(world.gMap[world.getCurrentMap()].getTileSizeW() - 1);
                 }
@@ -1710,7 +1710,7 @@ namespace Xbox_360_Test_One
                     {
                         buttonPressed[i] = true;
                         // Map width grows only up to 79 tiles.
-                        if (editor.getEditorMode() == EM_MAP)
+                        if (editor.getEditorMode() == EDITOR_EDITMAP)
                             if (world.gMap[world.getCurrentMap()].getTileSizeW() < 79)
                                 world.gMap[world.getCurrentMap()].setTileSizeW(world.gMap[world.getCurrentMap()].getTileSizeW() + 1);
                     }
@@ -1911,7 +1911,7 @@ namespace Xbox_360_Test_One
                         else if (gameState == STATE_EDIT)
                         {
                             buttonPressed[i] = true;
-                            if (editor.getEditorMode() == EM_OBJ_ARRIVE || editor.getEditorMode() == EM_MAP_ARRIVE)
+                            if (editor.getEditorMode() == EDITOR_LOCALLOGIC || editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                             {
                                 // Logic editor buttons are scanned from 90 down, so higher indexes
                                 // are checked first where buttons overlap.
@@ -1934,13 +1934,13 @@ namespace Xbox_360_Test_One
                                             #region CHECK THROUGH FUNC 1
 
                                             case 0:
-                                                editor.setEditorMode(0); // Return to toolkit
+                                                editor.setEditorMode(EDITOR_NONE); // Return to toolkit
                                                 firstLogicSentence = 0;
                                                 return;
 
                                             case 1: // Add sentence
 
-                                                if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                                                if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                                 {
                                                     // Each map or object holds at most 49 sentences. A
                                                     // new object sentence has its slot 1 parameter set
@@ -1979,7 +1979,7 @@ namespace Xbox_360_Test_One
                                                     if (idSelectorMenu)
                                                     {
 
-                                                        if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                                                        if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                                         {
                                                             if (sentenceIdSelected > 0)
                                                                 if (logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == 6) // is a map game phrase
@@ -1992,7 +1992,7 @@ namespace Xbox_360_Test_One
                                                                             (sentenceIdSelected)),
                                                                             null, null);
                                                         }
-                                                        else if (editor.getEditorMode() == EM_OBJ_ARRIVE)
+                                                        else if (editor.getEditorMode() == EDITOR_LOCALLOGIC)
                                                         {
                                                             if (sentenceIdSelected > 0)
                                                                 if (logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == 6)
@@ -2009,16 +2009,16 @@ namespace Xbox_360_Test_One
                                                     sentenceSelected = (int)logicEditorButtons[j].getFunc2() + firstLogicSentence;
                                                     sentenceIdSelected = (int)logicEditorButtons[j].getFunc3();
 
-                                                    if (editor.getEditorMode() == EM_MAP_ARRIVE && sentenceSelected < world.gMap[world.getCurrentMap()].getLogicCount())
+                                                    if (editor.getEditorMode() == EDITOR_GLOBALLOGIC && sentenceSelected < world.gMap[world.getCurrentMap()].getLogicCount())
                                                     {
                                                         idSelectorMenu = true;
                                                     }
-                                                    else if (editor.getEditorMode() == EM_OBJ_ARRIVE && sentenceSelected < world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].getLogicCount())
+                                                    else if (editor.getEditorMode() == EDITOR_LOCALLOGIC && sentenceSelected < world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].getLogicCount())
                                                     {
                                                         idSelectorMenu = true;
                                                     }
 
-                                                    if (editor.getEditorMode() == EM_MAP_ARRIVE)
+                                                    if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                                     {
                                                         // Sub-branch sentences (type 1 cause) allow no
                                                         // editing of slots 1 to 4. For map sentences, cause
@@ -2039,7 +2039,7 @@ namespace Xbox_360_Test_One
                                                                     return;
                                                                 }
                                                     }
-                                                    else if (editor.getEditorMode() == EM_OBJ_ARRIVE)
+                                                    else if (editor.getEditorMode() == EDITOR_LOCALLOGIC)
                                                     {
                                                         if (sentenceIdSelected > 0)
                                                             if (sentenceIdSelected < 5)
@@ -2118,7 +2118,7 @@ namespace Xbox_360_Test_One
                                                 objList[0] = world.gMap[world.getCurrentMap()].getObjectCount() - 1;
                                                 objListAmount = 1;
                                                 editor.setCurrentObject(world.gMap[world.getCurrentMap()].getObjectCount() - 1);
-                                                editor.setEditorMode(EM_OBJECT); // set to object window
+                                                editor.setEditorMode(EDITOR_OBJECT); // set to object window
                                                 return;
 
                                             case 2: // Copy object
@@ -2151,7 +2151,7 @@ namespace Xbox_360_Test_One
                                                         errorTimer = DEFAULT_ERROR_TIMER;
                                                     }
 
-                                                    editor.setEditorMode(0);
+                                                    editor.setEditorMode(EDITOR_NONE);
                                                     editor.setCurrentObject(0);
                                                     return;
                                                 }
@@ -2171,7 +2171,7 @@ namespace Xbox_360_Test_One
                                                                 objList[n]--;
                                                     }
                                                 }
-                                                editor.setEditorMode(0);
+                                                editor.setEditorMode(EDITOR_NONE);
                                                 return;
 
                                             case 4:
@@ -2227,7 +2227,7 @@ namespace Xbox_360_Test_One
 
                                 if (imageMenu)
                                 {
-                                    if (editor.getEditorMode() == EM_TILE || editor.getEditorMode() == EM_OBJECT)
+                                    if (editor.getEditorMode() == EDITOR_TILE || editor.getEditorMode() == EDITOR_OBJECT)
                                     {
                                         Rectangle imageBase;
                                         imageBase = new Rectangle(imageButtons[j].getPosX(), imageButtons[j].getPosY(), imageButtons[j].getSizeX(), imageButtons[j].getSizeY());
@@ -2244,7 +2244,7 @@ namespace Xbox_360_Test_One
                                                     if (imageSelected < 0 || imageSelected > 146)
                                                         return;
 
-                                                    if (editor.getEditorMode() == EM_TILE)
+                                                    if (editor.getEditorMode() == EDITOR_TILE)
                                                     {
                                                         // A multi-tile or multi-object selection gets the
                                                         // image as a whole; otherwise only the current tile
@@ -2263,7 +2263,7 @@ namespace Xbox_360_Test_One
                                                             world.gMap[world.getCurrentMap()].gTile[(int)editor.getCurrentTile().X, (int)editor.getCurrentTile().Y].texture = gameTex[imageSelected];
                                                         }
                                                     }
-                                                    else if (editor.getEditorMode() == EM_OBJECT)
+                                                    else if (editor.getEditorMode() == EDITOR_OBJECT)
                                                     {
                                                         if (objListAmount != 0)
                                                         {
@@ -2343,7 +2343,7 @@ namespace Xbox_360_Test_One
                                             objList[0] = world.gMap[world.getCurrentMap()].getObjectCount() - 1;
                                             objListAmount = 1;
                                             editor.setCurrentObject(world.gMap[world.getCurrentMap()].getObjectCount() - 1);
-                                            editor.setEditorMode(EM_OBJECT); // set to object window
+                                            editor.setEditorMode(EDITOR_OBJECT); // set to object window
                                             return;
 
                                         case 7:
@@ -2417,13 +2417,13 @@ namespace Xbox_360_Test_One
                                     }
                                     else
                                     {
-                                        if (editor.getCurrentObject() == j && editor.getEditorMode() == EM_OBJECT)
+                                        if (editor.getCurrentObject() == j && editor.getEditorMode() == EDITOR_OBJECT)
                                         {
-                                            editor.setEditorMode(EM_OBJ_ARRIVE);
+                                            editor.setEditorMode(EDITOR_LOCALLOGIC);
                                         }
                                         else
                                         {
-                                            editor.setEditorMode(EM_OBJECT);
+                                            editor.setEditorMode(EDITOR_OBJECT);
                                         }
 
                                         editor.setCurrentObject(j);// next object to edit
@@ -2492,7 +2492,7 @@ namespace Xbox_360_Test_One
                                             tileListX[0] = j;
                                             tileListY[0] = k;
                                             tileListAmount = 1;
-                                            editor.setEditorMode(EM_TILE); // tile editor menu
+                                            editor.setEditorMode(EDITOR_TILE); // tile editor menu
                                         }
                                         return;
                                     }
@@ -2504,7 +2504,7 @@ namespace Xbox_360_Test_One
 
                         #endregion
 
-                        else if (gameState == 2)
+                        else if (gameState == STATE_SPLASH)
                         {
                             // Leaving this state stops sound 8 before returning to the menu.
                             stopSound(8);

@@ -17,12 +17,12 @@ namespace Xbox_360_Test_One {
 	/// This is the main type for your game
 	/// </summary>
 	public partial class Game1 : Microsoft.Xna.Framework.Game {
-		private const int MAIN_MENU          = 0;
-		private const int GAME_MODE          = 1;
-		private const int SPLASH             = 2;
+		private const int STATE_MENU         = 0;
+		private const int STATE_PLAY         = 1;
+		private const int STATE_SPLASH       = 2;
 		private const int GAMEPLAY           = 3;
-		private const int GAMEEDITOR         = 4;
-		private const int TEST_EDITOR        = 5;
+		private const int STATE_EDIT         = 4;
+		private const int STATE_TEST         = 5;
 		private const int DEFAULT_MAP_COUNT  = 17;
 		private const int DEFAULT_MAP_SIZE   = 80;
 		private const int DEFAULT_OBJECT_COUNT = 150;
@@ -39,15 +39,6 @@ namespace Xbox_360_Test_One {
 		private const int EDITOR_GLOBALLOGIC = 8;
 		private const int EDITOR_EXIT        = 9;
 		private const int EDITOR_LOCALLOGIC  = 10;
-		private const int STATE_MENU         = MAIN_MENU;
-		private const int STATE_PLAY         = GAME_MODE;
-		private const int STATE_EDIT         = GAMEEDITOR;
-		private const int STATE_TEST         = TEST_EDITOR;
-		private const int EM_TILE            = EDITOR_TILE;
-		private const int EM_OBJECT          = EDITOR_OBJECT;
-		private const int EM_MAP             = EDITOR_EDITMAP;
-		private const int EM_MAP_ARRIVE      = EDITOR_GLOBALLOGIC;
-		private const int EM_OBJ_ARRIVE      = EDITOR_LOCALLOGIC;
 		private const int INDEX_CONTROLLER_1 = 0;
 		private const int INDEX_CONTROLLER_2 = 1;
 		private const int INDEX_CONTROLLER_3 = 2;

@@ -12,7 +12,7 @@ namespace Xbox_360_Test_One
         /// </summary>
         public gameEditor() 
         {
-            editorMode = 0;         //Tile Mode for default
+            editorMode = 0;         //No mode, the editor toolkit, by default
             currentTile = new Vector2(0, 0);     //Current tile that is selected
             currentObject = 0;      //Current object that is selected
             camPos = new Vector2(0, 0);          //Camera Position
@@ -106,15 +106,6 @@ namespace Xbox_360_Test_One
         public int getLastMap()
         {
             return mapLastOn;
-        }
-
-        /// <summary>
-        /// Editor modes that open the sentence editors
-        /// </summary>
-        public static class EditorModes
-        {
-            public const int GLOBAL_LOGIC = 8;
-            public const int LOCAL_LOGIC = 10;
         }
 
         private int editorMode;

@@ -128,18 +128,6 @@ namespace Xbox_360_Test_One
         //!The amount of ids in one logic sentence
         public const int LOGIC_ID_AMOUNT = 10;
 
-        /// <summary>
-        /// Types of the cause in position 0, as logicIdToType gives them: an object cause, and the
-        /// three causes whose positions 2-4 the editor locks
-        /// </summary>
-        public static class LogicModes
-        {
-            public const int OBJECT_ = 0;
-            public const int GLOBAL_ = 1;
-            public const int GLOBAL_LOCAL = 4;
-            public const int GLOBAL_INHERIT = 5;
-        }
-
         private int[] logicId;
         private bool executed;
         private int executedTime;

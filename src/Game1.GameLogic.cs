@@ -16,7 +16,7 @@ namespace Xbox_360_Test_One
         private void updateGameLogic()
         {            
             // Elements used to store the logic-sentence
-            int[] thisSentence = new int[10];
+            int[] thisSentence;
             
             // Needed for game logic
             logicAnd = true;
@@ -24,15 +24,15 @@ namespace Xbox_360_Test_One
             // Update game-global-based logic
             for (int i = 0; i < world.gMap[world.getCurrentMap()].getLogicCount(); i++)
             {
-                // The array comes from the sentence itself, so the new int[10] made above is never
-                // read. Any value of [2] other than 0 or 1 makes the sentence do nothing.
+                // The array comes from the sentence itself. Any value of [2] other than 0 or 1 makes
+                // the sentence do nothing.
                 thisSentence = world.gMap[world.getCurrentMap()].gLogic[i].getLogicIdGroup();
 
                 // This is the "IF this is true.." portion of the logic sentence
-                if (thisSentence[2] == 0)
+                if (thisSentence[2] == S2_IS)
                 {
                     // This part handles the Object Comparison logic sentences
-                    if (logicIdToType(0, thisSentence[0]) == 0)
+                    if (logicIdToType(0, thisSentence[0]) == TYPE_OBJECT)
                     {
                         // Should this action be taken?
                         if (checkObjectCompare(thisSentence))
@@ -40,7 +40,7 @@ namespace Xbox_360_Test_One
                             // Only condition 0 is one-shot among object comparisons; every other
                             // object comparison fires its action on every update in which it
                             // holds.
-                            if (thisSentence[0] == 0)
+                            if (thisSentence[0] == S1_WHENOBJECT)
                             {
                                 // If this already has been executed, skip this!
                                 if (world.gMap[world.getCurrentMap()].gLogic[i].getExecuted())
@@ -59,7 +59,7 @@ namespace Xbox_360_Test_One
                             // If so, perform the action!
                             logicAction(thisSentence);
                         }
-                        else if (thisSentence[6] == 0)
+                        else if (thisSentence[6] == S5_AND)
                         {
                             // A miss clears logicAnd when [6] is 0 and sets it when [6] is
                             // anything else. The flag is overwritten by each miss rather than
@@ -72,13 +72,13 @@ namespace Xbox_360_Test_One
                         }
                     }
                         // This handles the Global Score Comparison sentences
-                    else if (logicIdToType(0, thisSentence[0]) == 2)
+                    else if (logicIdToType(0, thisSentence[0]) == TYPE_GLOBALSCORE)
                     {
                         // Should this action be taken?
                         if (checkGlobalScoreCompare(thisSentence))
                         {
                             // Only condition 6 is one-shot among global score comparisons.
-                            if (thisSentence[0] == 6)
+                            if (thisSentence[0] == S1_WHENGLOBAL)
                             {
                                 // If this already has been executed, skip this!
                                 if (world.gMap[world.getCurrentMap()].gLogic[i].getExecuted())
@@ -95,7 +95,7 @@ namespace Xbox_360_Test_One
                             // If so, perform the action!
                             logicAction(thisSentence);
                         }
-                        else if (thisSentence[6] == 0)
+                        else if (thisSentence[6] == S5_AND)
                         {
                             logicAnd = false;
                         }
@@ -105,7 +105,7 @@ namespace Xbox_360_Test_One
                         }
                     }
                         // This handles the Input logic sentences
-                    else if (logicIdToType(0, thisSentence[0]) == 4)
+                    else if (logicIdToType(0, thisSentence[0]) == TYPE_PUSHRELEASE)
                     {
                         // Should this action be taken?
                         if (checkInput(thisSentence))
@@ -113,7 +113,7 @@ namespace Xbox_360_Test_One
                             // If so, perform the action!
                             logicAction(thisSentence);
                         }
-                        else if (thisSentence[6] == 0)
+                        else if (thisSentence[6] == S5_AND)
                         {
                             logicAnd = false;
                         }
@@ -122,11 +122,11 @@ namespace Xbox_360_Test_One
                             logicAnd = true;
                         }
                     }
-                    else if (logicIdToType(0, thisSentence[0]) == 1 || logicIdToType(0, thisSentence[0]) == 5)
+                    else if (logicIdToType(0, thisSentence[0]) == TYPE_NONE || logicIdToType(0, thisSentence[0]) == TYPE_POSVALUE)
                     {
-                        // Initialization runs once for as long as the executed flag stays set. It
-                        // never touches logicAnd, whether it runs or not.
-                        if (thisSentence[0] == 32) // Initialize player
+                        // Do Once runs once for as long as the executed flag stays set. It never
+                        // touches logicAnd, whether it runs or not.
+                        if (thisSentence[0] == S1_DOONCE)
                         {
                             if (!world.gMap[world.getCurrentMap()].gLogic[i].getExecuted())
                             {
@@ -136,12 +136,12 @@ namespace Xbox_360_Test_One
                                 logicAction(thisSentence);
                             }
                         }
-                        else if (thisSentence[0] == 33) // Restart Map
+                        else if (thisSentence[0] == S1_DOREPEAT)
                         {
                             // If so, perform the action!
                             logicAction(thisSentence);
                         }
-                        else if (thisSentence[0] == 2) // On Victory
+                        else if (thisSentence[0] == S1_WHENVICTORY) // On Victory
                         {
                             // Victory state 1 is victory and 2 is defeat, as the On Victory and On
                             // Defeat branches use them. "On" variants fire once through the
@@ -157,7 +157,7 @@ namespace Xbox_360_Test_One
                                     logicAction(thisSentence);
                                 }
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -166,14 +166,14 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (thisSentence[0] == 3) // While Victory
+                        else if (thisSentence[0] == S1_WHILEVICTORY) // While Victory
                         {
                             if (world.getVictoryState() == 1)
                             {
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -182,7 +182,7 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (thisSentence[0] == 4) // On Defeat
+                        else if (thisSentence[0] == S1_WHENLOSE) // On Defeat
                         {
                             if (world.getVictoryState() == 2)
                             {
@@ -194,7 +194,7 @@ namespace Xbox_360_Test_One
                                     logicAction(thisSentence);
                                 }
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -203,14 +203,14 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (thisSentence[0] == 5) // While Defeat
+                        else if (thisSentence[0] == S1_WHILELOSE) // While Defeat
                         {
                             if (world.getVictoryState() == 2)
                             {
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -219,7 +219,7 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (thisSentence[0] == 30) // Every SECONDS seconds
+                        else if (thisSentence[0] == S1_EVERYSECONDS) // Every SECONDS seconds
                         {
                             // The seconds are scaled to the units of logicTime: for [1] = 2, the
                             // action fires once more than 2000 has passed since the stored time.
@@ -233,7 +233,7 @@ namespace Xbox_360_Test_One
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -242,7 +242,7 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (thisSentence[0] == 31) // Every X milliseconds
+                        else if (thisSentence[0] == S1_EVERYMSECONDS) // Every X milliseconds
                         {
                             // Same timer with [1] used directly as the interval. For [1] = 0, the
                             // action fires on every update in which logicTime has moved past the
@@ -254,7 +254,7 @@ namespace Xbox_360_Test_One
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -266,15 +266,15 @@ namespace Xbox_360_Test_One
                     }
                 }
                     // This is the "IF this is NOT true.." portion of the logic sentence
-                else if (thisSentence[2] == 1)
+                else if (thisSentence[2] == S2_ISNOT)
                 {
                     // This part handles the Object Comparison logic sentences
-                    if (logicIdToType(0, thisSentence[0]) == 0)
+                    if (logicIdToType(0, thisSentence[0]) == TYPE_OBJECT)
                     {
                         // Should this action be taken?
                         if (!checkObjectCompare(thisSentence))
                         {
-                            if (thisSentence[0] == 0)
+                            if (thisSentence[0] == S1_WHENOBJECT)
                             {
                                 // If this already has been executed, skip this!
                                 if (world.gMap[world.getCurrentMap()].gLogic[i].getExecuted())
@@ -291,7 +291,7 @@ namespace Xbox_360_Test_One
                             // If so, perform the action!
                             logicAction(thisSentence);
                         }
-                        else if (thisSentence[6] == 0)
+                        else if (thisSentence[6] == S5_AND)
                         {
                             logicAnd = false;
                         }
@@ -301,12 +301,12 @@ namespace Xbox_360_Test_One
                         }
                     }
                         // This handles the Global Score Comparison sentences      
-                    else if (logicIdToType(0, thisSentence[0]) == 2)
+                    else if (logicIdToType(0, thisSentence[0]) == TYPE_GLOBALSCORE)
                     {
                         // Should this action be taken?
                         if (!checkGlobalScoreCompare(thisSentence))
                         {
-                            if (thisSentence[0] == 6)
+                            if (thisSentence[0] == S1_WHENGLOBAL)
                             {
                                 // If this already has been executed, skip this!
                                 if (world.gMap[world.getCurrentMap()].gLogic[i].getExecuted())
@@ -323,7 +323,7 @@ namespace Xbox_360_Test_One
                             // If so, perform the action!
                             logicAction(thisSentence);
                         }
-                        else if (thisSentence[6] == 0)
+                        else if (thisSentence[6] == S5_AND)
                         {
                             logicAnd = false;
                         }
@@ -333,7 +333,7 @@ namespace Xbox_360_Test_One
                         }
                     }
                         // This handles the Input logic sentences
-                    else if (logicIdToType(0, thisSentence[0]) == 4)
+                    else if (logicIdToType(0, thisSentence[0]) == TYPE_PUSHRELEASE)
                     {
                         // Should this action be taken?
                         if (!checkInput(thisSentence))
@@ -341,7 +341,7 @@ namespace Xbox_360_Test_One
                             // If so, perform the action!
                             logicAction(thisSentence);
                         }
-                        else if (thisSentence[6] == 0)
+                        else if (thisSentence[6] == S5_AND)
                         {
                             logicAnd = false;
                         }
@@ -350,9 +350,9 @@ namespace Xbox_360_Test_One
                             logicAnd = true;
                         }
                     }
-                    else if (logicIdToType(0, thisSentence[0]) == 1)
+                    else if (logicIdToType(0, thisSentence[0]) == TYPE_NONE)
                     {
-                        if (thisSentence[0] == 32)
+                        if (thisSentence[0] == S1_DOONCE)
                         {
                             if (!world.gMap[world.getCurrentMap()].gLogic[i].getExecuted())
                             {
@@ -362,12 +362,12 @@ namespace Xbox_360_Test_One
                                 logicAction(thisSentence);
                             }
                         }
-                        else if (thisSentence[0] == 33)
+                        else if (thisSentence[0] == S1_DOREPEAT)
                         {
                             // If so, perform the action!
                             logicAction(thisSentence);
                         }
-                        else if (thisSentence[0] == 2) // On Victory
+                        else if (thisSentence[0] == S1_WHENVICTORY) // On Victory
                         {
                             if (world.getVictoryState() == 1)
                             {
@@ -379,7 +379,7 @@ namespace Xbox_360_Test_One
                                     logicAction(thisSentence);
                                 }
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -388,14 +388,14 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (thisSentence[0] == 3) // While Victory
+                        else if (thisSentence[0] == S1_WHILEVICTORY) // While Victory
                         {
                             if (world.getVictoryState() == 1)
                             {
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -404,7 +404,7 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (thisSentence[0] == 4) // On Defeat
+                        else if (thisSentence[0] == S1_WHENLOSE) // On Defeat
                         {
                             if (world.getVictoryState() == 2)
                             {
@@ -416,7 +416,7 @@ namespace Xbox_360_Test_One
                                     logicAction(thisSentence);
                                 }
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -425,14 +425,14 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (thisSentence[0] == 5) // While Defeat
+                        else if (thisSentence[0] == S1_WHILELOSE) // While Defeat
                         {
                             if (world.getVictoryState() == 2)
                             {
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -441,7 +441,7 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (thisSentence[0] == 30) // Every SECONDS seconds
+                        else if (thisSentence[0] == S1_EVERYSECONDS) // Every SECONDS seconds
                         {
                             if (world.gMap[world.getCurrentMap()].gLogic[i].getExecutedTime() + thisSentence[1] * 1000 < logicTime)
                             {
@@ -450,7 +450,7 @@ namespace Xbox_360_Test_One
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -459,7 +459,7 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (thisSentence[0] == 31) // Every X milliseconds
+                        else if (thisSentence[0] == S1_EVERYMSECONDS) // Every X milliseconds
                         {
                             if (world.gMap[world.getCurrentMap()].gLogic[i].getExecutedTime() + thisSentence[1] < logicTime)
                             {
@@ -468,7 +468,7 @@ namespace Xbox_360_Test_One
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -494,15 +494,15 @@ namespace Xbox_360_Test_One
                     thisSentence = world.gMap[world.getCurrentMap()].gObject[i].gLogic[j].getLogicIdGroup();
 
                     // This is the "IF this is true.." portion of the logic sentence
-                    if (thisSentence[2] == 0)
+                    if (thisSentence[2] == S2_IS)
                     {
                         // This part handles the Object Comparison logic sentences
-                        if (logicIdToType(0, thisSentence[0]) == 0)
+                        if (logicIdToType(0, thisSentence[0]) == TYPE_OBJECT)
                         {
                             // Should this action be taken?
                             if (checkObjectCompare(thisSentence))
                             {
-                                if (thisSentence[0] == 0)
+                                if (thisSentence[0] == S1_WHENOBJECT)
                                 {
                                     // If this already has been executed, skip this!
                                     if (world.gMap[world.getCurrentMap()].gObject[i].gLogic[j].getExecuted())
@@ -521,7 +521,7 @@ namespace Xbox_360_Test_One
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -531,12 +531,12 @@ namespace Xbox_360_Test_One
                             }
                         }
                             // This handles the Global Score Comparison sentences
-                        else if (logicIdToType(0, thisSentence[0]) == 2)
+                        else if (logicIdToType(0, thisSentence[0]) == TYPE_GLOBALSCORE)
                         {
                             // Should this action be taken?
                             if (checkGlobalScoreCompare(thisSentence))
                             {
-                                if (thisSentence[0] == 6)
+                                if (thisSentence[0] == S1_WHENGLOBAL)
                                 {
                                     // If this already has been executed, skip this!
                                     if (world.gMap[world.getCurrentMap()].gObject[i].gLogic[j].getExecuted())
@@ -553,7 +553,7 @@ namespace Xbox_360_Test_One
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -563,7 +563,7 @@ namespace Xbox_360_Test_One
                             }
                         }
                             // This handles the Input logic sentences
-                        else if (logicIdToType(0, thisSentence[0]) == 4)
+                        else if (logicIdToType(0, thisSentence[0]) == TYPE_PUSHRELEASE)
                         {
                             // Should this action be taken?
                             if (checkInput(thisSentence))
@@ -571,7 +571,7 @@ namespace Xbox_360_Test_One
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -580,12 +580,12 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (logicIdToType(0, thisSentence[0]) == 1)
+                        else if (logicIdToType(0, thisSentence[0]) == TYPE_NONE)
                         {
                             // As in the negated map block, object sentences are only handled here
                             // when the type lookup gives 1, so a type-5 id does nothing inside
                             // objects.
-                            if (thisSentence[0] == 32)
+                            if (thisSentence[0] == S1_DOONCE)
                             {
                                 if (!world.gMap[world.getCurrentMap()].gObject[i].gLogic[j].getExecuted())
                                 {
@@ -595,12 +595,12 @@ namespace Xbox_360_Test_One
                                     logicAction(thisSentence);
                                 }
                             }
-                            else if (thisSentence[0] == 33)
+                            else if (thisSentence[0] == S1_DOREPEAT)
                             {
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[0] == 2) // On Victory
+                            else if (thisSentence[0] == S1_WHENVICTORY) // On Victory
                             {
                                 if (world.getVictoryState() == 1)
                                 {
@@ -612,7 +612,7 @@ namespace Xbox_360_Test_One
                                         logicAction(thisSentence);
                                     }
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -621,14 +621,14 @@ namespace Xbox_360_Test_One
                                     logicAnd = true;
                                 }
                             }
-                            else if (thisSentence[0] == 3) // While Victory
+                            else if (thisSentence[0] == S1_WHILEVICTORY) // While Victory
                             {
                                 if (world.getVictoryState() == 1)
                                 {
                                     // If so, perform the action!
                                     logicAction(thisSentence);
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -637,7 +637,7 @@ namespace Xbox_360_Test_One
                                     logicAnd = true;
                                 }
                             }
-                            else if (thisSentence[0] == 4) // On Defeat
+                            else if (thisSentence[0] == S1_WHENLOSE) // On Defeat
                             {
                                 if (world.getVictoryState() == 2)
                                 {
@@ -649,7 +649,7 @@ namespace Xbox_360_Test_One
                                         logicAction(thisSentence);
                                     }
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -658,14 +658,14 @@ namespace Xbox_360_Test_One
                                     logicAnd = true;
                                 }
                             }
-                            else if (thisSentence[0] == 5) // While Defeat
+                            else if (thisSentence[0] == S1_WHILELOSE) // While Defeat
                             {
                                 if (world.getVictoryState() == 2)
                                 {
                                     // If so, perform the action!
                                     logicAction(thisSentence);
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -674,7 +674,7 @@ namespace Xbox_360_Test_One
                                     logicAnd = true;
                                 }
                             }
-                            else if (thisSentence[0] == 30) // Every SECONDS seconds
+                            else if (thisSentence[0] == S1_EVERYSECONDS) // Every SECONDS seconds
                             {
                                 // Timers on objects keep their own last time, so two objects with
                                 // the same interval fire independently of each other.
@@ -685,7 +685,7 @@ namespace Xbox_360_Test_One
                                     // If so, perform the action!
                                     logicAction(thisSentence);
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -694,7 +694,7 @@ namespace Xbox_360_Test_One
                                     logicAnd = true;
                                 }
                             }
-                            else if (thisSentence[0] == 31) // Every X milliseconds
+                            else if (thisSentence[0] == S1_EVERYMSECONDS) // Every X milliseconds
                             {
                                 if (world.gMap[world.getCurrentMap()].gObject[i].gLogic[j].getExecutedTime() + thisSentence[1] < logicTime)
                                 {
@@ -703,7 +703,7 @@ namespace Xbox_360_Test_One
                                     // If so, perform the action!
                                     logicAction(thisSentence);
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -715,10 +715,10 @@ namespace Xbox_360_Test_One
                         }
                     }
                         // This is the "IF this is NOT true.." portion of the logic sentence
-                    else if (thisSentence[2] == 1)
+                    else if (thisSentence[2] == S2_ISNOT)
                     {
                         // This part handles the Object Comparison logic sentences
-                        if (logicIdToType(0, thisSentence[0]) == 0)
+                        if (logicIdToType(0, thisSentence[0]) == TYPE_OBJECT)
                         {
                             // Should this action be taken?
                             if (!checkObjectCompare(thisSentence))
@@ -726,7 +726,7 @@ namespace Xbox_360_Test_One
                                 // A negated one-shot fires once, the first update the comparison
                                 // fails, and then stays spent even if the comparison later holds
                                 // and fails again.
-                                if (thisSentence[0] == 0)
+                                if (thisSentence[0] == S1_WHENOBJECT)
                                 {
                                     // If this already has been executed, skip this!
                                     if (world.gMap[world.getCurrentMap()].gObject[i].gLogic[j].getExecuted())
@@ -743,7 +743,7 @@ namespace Xbox_360_Test_One
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -753,12 +753,12 @@ namespace Xbox_360_Test_One
                             }
                         }
                             // This handles the Global Score Comparison sentences
-                        else if (logicIdToType(0, thisSentence[0]) == 2)
+                        else if (logicIdToType(0, thisSentence[0]) == TYPE_GLOBALSCORE)
                         {
                             // Should this action be taken?
                             if (!checkGlobalScoreCompare(thisSentence))
                             {
-                                if (thisSentence[0] == 6)
+                                if (thisSentence[0] == S1_WHENGLOBAL)
                                 {
                                     // If this already has been executed, skip this!
                                     if (world.gMap[world.getCurrentMap()].gObject[i].gLogic[j].getExecuted())
@@ -775,7 +775,7 @@ namespace Xbox_360_Test_One
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -785,7 +785,7 @@ namespace Xbox_360_Test_One
                             }
                         }
                             // This handles the Input logic sentences
-                        else if (logicIdToType(0, thisSentence[0]) == 4)
+                        else if (logicIdToType(0, thisSentence[0]) == TYPE_PUSHRELEASE)
                         {
                             // Should this action be taken?
                             if (!checkInput(thisSentence))
@@ -793,7 +793,7 @@ namespace Xbox_360_Test_One
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[6] == 0)
+                            else if (thisSentence[6] == S5_AND)
                             {
                                 logicAnd = false;
                             }
@@ -802,11 +802,11 @@ namespace Xbox_360_Test_One
                                 logicAnd = true;
                             }
                         }
-                        else if (logicIdToType(0, thisSentence[0]) == 1)
+                        else if (logicIdToType(0, thisSentence[0]) == TYPE_NONE)
                         {
-                            // Negation has no effect on the initialize sentence: it still runs
+                            // Negation has no effect on the Do Once sentence: it still runs
                             // once, the same as in the true block.
-                            if (thisSentence[0] == 32)
+                            if (thisSentence[0] == S1_DOONCE)
                             {
                                 if (!world.gMap[world.getCurrentMap()].gObject[i].gLogic[j].getExecuted())
                                 {
@@ -816,12 +816,12 @@ namespace Xbox_360_Test_One
                                     logicAction(thisSentence);
                                 }
                             }
-                            else if (thisSentence[0] == 33)
+                            else if (thisSentence[0] == S1_DOREPEAT)
                             {
                                 // If so, perform the action!
                                 logicAction(thisSentence);
                             }
-                            else if (thisSentence[0] == 2) // On Victory
+                            else if (thisSentence[0] == S1_WHENVICTORY) // On Victory
                             {
                                 if (world.getVictoryState() == 1)
                                 {
@@ -833,7 +833,7 @@ namespace Xbox_360_Test_One
                                         logicAction(thisSentence);
                                     }
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -842,14 +842,14 @@ namespace Xbox_360_Test_One
                                     logicAnd = true;
                                 }
                             }
-                            else if (thisSentence[0] == 3) // While Victory
+                            else if (thisSentence[0] == S1_WHILEVICTORY) // While Victory
                             {
                                 if (world.getVictoryState() == 1)
                                 {
                                     // If so, perform the action!
                                     logicAction(thisSentence);
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -858,7 +858,7 @@ namespace Xbox_360_Test_One
                                     logicAnd = true;
                                 }
                             }
-                            else if (thisSentence[0] == 4) // On Defeat
+                            else if (thisSentence[0] == S1_WHENLOSE) // On Defeat
                             {
                                 if (world.getVictoryState() == 2)
                                 {
@@ -869,7 +869,7 @@ namespace Xbox_360_Test_One
                                         logicAction(thisSentence);
                                     }
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -878,14 +878,14 @@ namespace Xbox_360_Test_One
                                     logicAnd = true;
                                 }
                             }
-                            else if (thisSentence[0] == 5) // While Defeat
+                            else if (thisSentence[0] == S1_WHILELOSE) // While Defeat
                             {
                                 if (world.getVictoryState() == 2)
                                 {
                                     // If so, perform the action!
                                     logicAction(thisSentence);
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -894,7 +894,7 @@ namespace Xbox_360_Test_One
                                     logicAnd = true;
                                 }
                             }
-                            else if (thisSentence[0] == 30) // Every SECONDS seconds
+                            else if (thisSentence[0] == S1_EVERYSECONDS) // Every SECONDS seconds
                             {
                                 if (world.gMap[world.getCurrentMap()].gObject[i].gLogic[j].getExecutedTime() + thisSentence[1] * 1000 < logicTime)
                                 {
@@ -903,7 +903,7 @@ namespace Xbox_360_Test_One
                                     // If so, perform the action!
                                     logicAction(thisSentence);
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -912,7 +912,7 @@ namespace Xbox_360_Test_One
                                     logicAnd = true;
                                 }
                             }
-                            else if (thisSentence[0] == 31) // Every X milliseconds
+                            else if (thisSentence[0] == S1_EVERYMSECONDS) // Every X milliseconds
                             {
                                 if (world.gMap[world.getCurrentMap()].gObject[i].gLogic[j].getExecutedTime() + thisSentence[1] < logicTime)
                                 {
@@ -921,7 +921,7 @@ namespace Xbox_360_Test_One
                                     // If so, perform the action!
                                     logicAction(thisSentence);
                                 }
-                                else if (thisSentence[6] == 0)
+                                else if (thisSentence[6] == S5_AND)
                                 {
                                     logicAnd = false;
                                 }
@@ -958,7 +958,7 @@ namespace Xbox_360_Test_One
 
             switch (sentence[3])
             {
-                case 8: // Is Colliding With SOMETHING
+                case S3_ANYTOUCH: // Is Colliding With SOMETHING
                     
                     for (int i = 0; i < world.gMap[world.getCurrentMap()].getObjectCount(); i++)
                     {
@@ -991,7 +991,7 @@ namespace Xbox_360_Test_One
 
                 // Collision with the one object named by sentence[4], using the padded boxes of
                 // both objects.
-                case 3:
+                case S3_TOUCHING:
                     
                     object2Rect.X = world.gMap[world.getCurrentMap()].gObject[sentence[4]].getPosX() - 10;
                     object2Rect.Y = world.gMap[world.getCurrentMap()].gObject[sentence[4]].getPosY() - 10;
@@ -1022,7 +1022,7 @@ namespace Xbox_360_Test_One
                 // strip starts at 100 + 40 - 4 = 136 and is 4 high. Integer division makes the
                 // strip 0 high for objects under 10 pixels tall, and XNA rectangles of zero height
                 // do not intersect, so such objects never report this collision.
-                case 4: // Is Colliding With specific top
+                case S3_TOUCHUP: // Is Colliding With specific top
                     
                     object1Rect = new Rectangle();
                     object1Rect.X = world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX();
@@ -1058,7 +1058,7 @@ namespace Xbox_360_Test_One
 
                 // The subject's strip covers its top tenth plus 10 pixels above it: for a 40-high
                 // object at Y 100, it runs from Y 90 with height 4 + 10 = 14.
-                case 5: // Is Colliding With specific bottom
+                case S3_TOUCHDOWN: // Is Colliding With specific bottom
                     
                     object1Rect = new Rectangle();
                     object1Rect.X = world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX();
@@ -1093,7 +1093,7 @@ namespace Xbox_360_Test_One
                 // The subject's strip is its right tenth: for a 50-wide object at X 200, the strip
                 // starts at 200 + 50 - 5 = 245 and is 5 wide. Under 10 pixels wide, the strip has
                 // zero width and never intersects.
-                case 6: // Is Colliding With specific left
+                case S3_TOUCHLEFT: // Is Colliding With specific left
 
                     object1Rect = new Rectangle();
                     object1Rect.X = world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() + (int)world.gMap[world.getCurrentMap()].gObject[sentence[1]].getSize().X - (int)world.gMap[world.getCurrentMap()].gObject[sentence[1]].getSize().X / 10;
@@ -1127,7 +1127,7 @@ namespace Xbox_360_Test_One
 
                 // The subject's strip covers its left tenth plus 10 pixels to the left: for a
                 // 50-wide object at X 200, it runs from X 190 with width 5 + 10 = 15.
-                case 7: // Is Colliding With specific right
+                case S3_TOUCHRIGHT: // Is Colliding With specific right
 
                     object1Rect = new Rectangle();
                     object1Rect.X = world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() - 10;
@@ -1161,7 +1161,7 @@ namespace Xbox_360_Test_One
 
                 // Same bottom-strip test as case 4, but against every other object, with the same
                 // layer and solid rules as case 8.
-                case 9:
+                case S3_ANYTOUCHUP:
 
                     for (int i = 0; i < world.gMap[world.getCurrentMap()].getObjectCount(); i++)
                     {
@@ -1194,7 +1194,7 @@ namespace Xbox_360_Test_One
                     break;
 
                 // Same top-strip test as case 5, against every other object.
-                case 10:
+                case S3_ANYTOUCHDOWN:
 
                     for (int i = 0; i < world.gMap[world.getCurrentMap()].getObjectCount(); i++)
                     {
@@ -1226,7 +1226,7 @@ namespace Xbox_360_Test_One
 
                 // Same right-strip test as case 6, against every other object, whose boxes are
                 // padded up and left.
-                case 11:
+                case S3_ANYTOUCHLEFT:
 
                     for (int i = 0; i < world.gMap[world.getCurrentMap()].getObjectCount(); i++)
                     {
@@ -1256,7 +1256,7 @@ namespace Xbox_360_Test_One
                     }
                     break;
                 // Same left-strip test as case 7, against every other object.
-                case 12:
+                case S3_ANYTOUCHRIGHT:
 
                     for (int i = 0; i < world.gMap[world.getCurrentMap()].getObjectCount(); i++)
                     {
@@ -1287,14 +1287,14 @@ namespace Xbox_360_Test_One
                     break;
                 // Only a life state of exactly 1 counts as alive and only 0 as dead, so any other
                 // value matches neither test.
-                case 13: // Is Alive
+                case S3_OBJECTALIVE: // Is Alive
                     if (world.gMap[world.getCurrentMap()].gObject[sentence[1]].getLifeState() == 1)
                     {
                         return true;
                     }
                     break;
 
-                case 14: // Is Dead
+                case S3_OBJECTDEAD: // Is Dead
                     if (world.gMap[world.getCurrentMap()].gObject[sentence[1]].getLifeState() == 0)
                     {
                         return true;
@@ -1303,21 +1303,21 @@ namespace Xbox_360_Test_One
 
                 // Score tests compare the subject's score with the literal in sentence[4]; equal
                 // scores match neither the higher nor the lower test.
-                case 0: // Is Higher (then)
+                case S3_MORE: // Is Higher (then)
                     if (world.gMap[world.getCurrentMap()].gObject[sentence[1]].getScore() > sentence[4])
                     {
                         return true;
                     }
                     break;
 
-                case 1: // Is Lower (then)
+                case S3_LESS: // Is Lower (then)
                     if (world.gMap[world.getCurrentMap()].gObject[sentence[1]].getScore() < sentence[4])
                     {
                         return true;
                     }
                     break;
 
-                case 2: // Equals (then)
+                case S3_EQUAL: // Equals (then)
                     if (world.gMap[world.getCurrentMap()].gObject[sentence[1]].getScore() == sentence[4])
                     {
                         return true;
@@ -1337,21 +1337,21 @@ namespace Xbox_360_Test_One
         {
             switch (sentence[3])
             {
-                case 2: // Global Score EQUALS 
+                case S3_EQUAL: // Global Score EQUALS 
                     if (sentence[4] == world.getGlobalScore(sentence[1]))
                     {
                         return true;
                     }
                     break;
 
-                case 0: // Global Score is HIGHER THAN
+                case S3_MORE: // Global Score is HIGHER THAN
                     if (sentence[4] < world.getGlobalScore(sentence[1]))
                     {
                         return true;
                     }
                     break;
 
-                case 1: // Global Score is LOWER THAN
+                case S3_LESS: // Global Score is LOWER THAN
                     if (sentence[4] > world.getGlobalScore(sentence[1]))
                     {
                         return true;

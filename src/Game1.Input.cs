@@ -23,9 +23,10 @@ namespace Xbox_360_Test_One
         /// </summary>
         private bool checkInput(int[] sentence)
         {
-            // The default PlayerIndex is PlayerIndex.One. P is only read after a branch below has
-            // set it, because each branch either continues or assigns P for the current slot.
-            PlayerIndex P = new PlayerIndex(); //Initialized in loop
+            // The default PlayerIndex is PlayerIndex.One. playerIndex is only read after a branch
+            // below has set it, because each branch either continues or assigns playerIndex for the
+            // current slot.
+            PlayerIndex playerIndex = new PlayerIndex(); //Initialized in loop
             // Nothing in this method ever sets exit to true, so the loop always visits all four
             // slots unless a case returns.
             bool exit = false;
@@ -34,13 +35,13 @@ namespace Xbox_360_Test_One
                 // Slots 0 to 3 map to PlayerIndex.One to Four. Only the slot equal to
                 // activeController gets as far as the switch. If activeController is outside 0 to
                 // 3, every slot is skipped and the method returns false.
-                for (int playerCount = 0; playerCount <= 3; playerCount++)
+                for (int controllerIndex = 0; controllerIndex <= 3; controllerIndex++)
                 {
                     if (exit == true)
                     {
                         break;
                     }
-                    if (playerCount == 0)
+                    if (controllerIndex == INDEX_CONTROLLER_1)
                     {
                         // A disconnected pad is skipped before its capabilities are read, so no
                         // input is taken from an empty port.
@@ -53,42 +54,42 @@ namespace Xbox_360_Test_One
                         // The activeController test sits on the same line as the AlternateGuitar
                         // test, so a non-active slot is still skipped only after its connection
                         // and type have been checked.
-                        if (GamePad.GetCapabilities(PlayerIndex.One).GamePadType == GamePadType.AlternateGuitar || playerCount != activeController)
+                        if (GamePad.GetCapabilities(PlayerIndex.One).GamePadType == GamePadType.AlternateGuitar || controllerIndex != activeController)
                             continue;
-                        P = PlayerIndex.One;
+                        playerIndex = PlayerIndex.One;
                     }
-                    else if (playerCount == 1)
+                    else if (controllerIndex == INDEX_CONTROLLER_2)
                     {
                         if (GamePad.GetState(PlayerIndex.Two).IsConnected == false)
                             continue;
                         if (GamePad.GetCapabilities(PlayerIndex.Two).GamePadType == GamePadType.Guitar)
                             continue;
-                        if (GamePad.GetCapabilities(PlayerIndex.Two).GamePadType == GamePadType.AlternateGuitar || playerCount != activeController)
+                        if (GamePad.GetCapabilities(PlayerIndex.Two).GamePadType == GamePadType.AlternateGuitar || controllerIndex != activeController)
                             continue;
-                        P = PlayerIndex.Two;
+                        playerIndex = PlayerIndex.Two;
                     }
-                    else if (playerCount == 2)
+                    else if (controllerIndex == INDEX_CONTROLLER_3)
                     {
                         if (GamePad.GetState(PlayerIndex.Three).IsConnected == false)
                             continue;
                         if (GamePad.GetCapabilities(PlayerIndex.Three).GamePadType == GamePadType.Guitar)
                             continue;
-                        if (GamePad.GetCapabilities(PlayerIndex.Three).GamePadType == GamePadType.AlternateGuitar || playerCount != activeController)
+                        if (GamePad.GetCapabilities(PlayerIndex.Three).GamePadType == GamePadType.AlternateGuitar || controllerIndex != activeController)
                             continue;
-                        P = PlayerIndex.Three;
+                        playerIndex = PlayerIndex.Three;
                     }
-                    else if (playerCount == 3)
+                    else if (controllerIndex == INDEX_CONTROLLER_4)
                     {
                         if (GamePad.GetState(PlayerIndex.Four).IsConnected == false)
                             continue;
                         if (GamePad.GetCapabilities(PlayerIndex.Four).GamePadType == GamePadType.Guitar)
                             continue;
-                        if (GamePad.GetCapabilities(PlayerIndex.Four).GamePadType == GamePadType.AlternateGuitar || playerCount != activeController)
+                        if (GamePad.GetCapabilities(PlayerIndex.Four).GamePadType == GamePadType.AlternateGuitar || controllerIndex != activeController)
                             continue;
-                        P = PlayerIndex.Four;
+                        playerIndex = PlayerIndex.Four;
                     }
 
-                    // Each case reads a fresh GamePad.GetState(P), so the answer reflects the pad
+                    // Each case reads a fresh GamePad.GetState(playerIndex), so the answer reflects the pad
                     // at the moment of the call. Two calls in the same frame can disagree if the
                     // input changes between them.
                     switch (sentence[0])
@@ -99,20 +100,20 @@ namespace Xbox_360_Test_One
                         // stick held slightly off-centre reads neither pressed in the other
                         // direction nor released. For example, Left.Y = 0.1 satisfies code 8
                         // pressed, fails code 9 pressed and fails both released checks.
-                        case 8:
+                        case S1_LEFTUP:
                             // A released check on one axis does not look at direction. For
                             // example, code 8 with sentence[1] = 1 and code 9 with sentence[1] = 1
                             // both pass whenever Left.Y is 0.
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Left.Y > 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Left.Y > 0)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Left.Y == 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Left.Y == 0)
                                 {
                                     return true;
                                 }
@@ -121,17 +122,17 @@ namespace Xbox_360_Test_One
                             // next slot. Later slots are not the active controller, so the method
                             // ends up returning false.
                             break;
-                        case 9:
+                        case S1_LEFTDOWN:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Left.Y < 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Left.Y < 0)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Left.Y == 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Left.Y == 0)
                                 {
                                     return true;
                                 }
@@ -140,97 +141,97 @@ namespace Xbox_360_Test_One
                         // X-axis codes are ordered left then right (10 before 11, and 14 before
                         // 15). Y-axis codes are ordered up then down (8 before 9, and 12 before
                         // 13). In XNA, positive Y is up.
-                        case 10:
+                        case S1_LEFTLEFT:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Left.X < 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Left.X < 0)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Left.X == 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Left.X == 0)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 11:
+                        case S1_LEFTRIGHT:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Left.X > 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Left.X > 0)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Left.X == 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Left.X == 0)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 12:
+                        case S1_RIGHTUP:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Right.Y > 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Right.Y > 0)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Right.Y == 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Right.Y == 0)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 13:
+                        case S1_RIGHTDOWN:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Right.Y < 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Right.Y < 0)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Right.Y == 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Right.Y == 0)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 14:
+                        case S1_RIGHTLEFT:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Right.X < 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Right.X < 0)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Right.X == 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Right.X == 0)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 15:
+                        case S1_RIGHTRIGHT:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Right.X > 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Right.X > 0)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).ThumbSticks.Right.X == 0)
+                                if (GamePad.GetState(playerIndex).ThumbSticks.Right.X == 0)
                                 {
                                     return true;
                                 }
@@ -239,161 +240,161 @@ namespace Xbox_360_Test_One
                         // D-pad, face buttons, Start/Back and shoulders (16 to 25, 28 and 29)
                         // compare against ButtonState directly. They have no dead-zone or partial
                         // state.
-                        case 16:
+                        case S1_DPADUP:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).DPad.Up == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).DPad.Up == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).DPad.Up == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).DPad.Up == ButtonState.Released)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 17:
+                        case S1_DPADDOWN:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).DPad.Down == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).DPad.Down == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).DPad.Down == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).DPad.Down == ButtonState.Released)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 18:
+                        case S1_DPADLEFT:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).DPad.Left == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).DPad.Left == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).DPad.Left == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).DPad.Left == ButtonState.Released)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 19:
+                        case S1_DPADRIGHT:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).DPad.Right == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).DPad.Right == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).DPad.Right == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).DPad.Right == ButtonState.Released)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 20:
+                        case S1_A:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).Buttons.A == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).Buttons.A == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).Buttons.A == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).Buttons.A == ButtonState.Released)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 21:
+                        case S1_B:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).Buttons.B == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).Buttons.B == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).Buttons.B == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).Buttons.B == ButtonState.Released)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 22:
+                        case S1_X:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).Buttons.X == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).Buttons.X == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).Buttons.X == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).Buttons.X == ButtonState.Released)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 23:
+                        case S1_Y:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).Buttons.Y == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).Buttons.Y == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).Buttons.Y == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).Buttons.Y == ButtonState.Released)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 24:
+                        case S1_START:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).Buttons.Start == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).Buttons.Start == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).Buttons.Start == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).Buttons.Start == ButtonState.Released)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 25:
+                        case S1_BACK:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).Buttons.Back == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).Buttons.Back == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).Buttons.Back == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).Buttons.Back == ButtonState.Released)
                                 {
                                     return true;
                                 }
@@ -404,65 +405,65 @@ namespace Xbox_360_Test_One
                         // shoulder codes follow the same order, with right (28) before left (29).
                         // Any nonzero trigger value counts as pressed, and only exactly 0 counts
                         // as released.
-                        case 26:
+                        case S1_RIGHTTRIGGER:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).Triggers.Right > 0)
+                                if (GamePad.GetState(playerIndex).Triggers.Right > 0)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).Triggers.Right == 0)
+                                if (GamePad.GetState(playerIndex).Triggers.Right == 0)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 27:
+                        case S1_LEFTTRIGGER:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).Triggers.Left > 0)
+                                if (GamePad.GetState(playerIndex).Triggers.Left > 0)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).Triggers.Left == 0)
+                                if (GamePad.GetState(playerIndex).Triggers.Left == 0)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 28:
+                        case S1_RIGHTBUMPER:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).Buttons.RightShoulder == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).Buttons.RightShoulder == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).Buttons.RightShoulder == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).Buttons.RightShoulder == ButtonState.Released)
                                 {
                                     return true;
                                 }
                             }
                             break;
-                        case 29:
+                        case S1_LEFTBUMPER:
                             if (sentence[1] == 0)
                             {
-                                if (GamePad.GetState(P).Buttons.LeftShoulder == ButtonState.Pressed)
+                                if (GamePad.GetState(playerIndex).Buttons.LeftShoulder == ButtonState.Pressed)
                                 {
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (GamePad.GetState(P).Buttons.LeftShoulder == ButtonState.Released)
+                                if (GamePad.GetState(playerIndex).Buttons.LeftShoulder == ButtonState.Released)
                                 {
                                     return true;
                                 }

@@ -173,7 +173,7 @@ namespace Xbox_360_Test_One
 
                 // Type 5 has no upper limit here. Any value from 0 up is shown as the number
                 // itself, for example a timer of 250 shows "250".
-                if (isItAWhenArith == 5)
+                if (isItAWhenArith == TYPE_POSVALUE)
                 {
                     if (idValue >= 0)
                     {
@@ -182,7 +182,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 0)
+                else if (isItAWhenArith == TYPE_OBJECT)
                 {
                     // Object values must index an object that exists on the current map. If the
                     // map has 4 objects, 0 to 3 are shown and 4 is blank.
@@ -193,7 +193,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 8)
+                else if (isItAWhenArith == TYPE_MAP)
                 {
                     // Map values are limited by how many maps the world holds, not by the current
                     // map.
@@ -204,7 +204,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 7)
+                else if (isItAWhenArith == TYPE_IMAGE)
                 {
                     // Image values run from 0 to GAME_IMAGE_COUNT - 1, so 0 to 146.
                     if (idValue >= 0 && idValue < GAME_IMAGE_COUNT)
@@ -214,7 +214,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 9)
+                else if (isItAWhenArith == TYPE_SOUND)
                 {
                     //should be the amount of SFX
                     if (idValue >= 0 && idValue < 21)
@@ -226,7 +226,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 2)
+                else if (isItAWhenArith == TYPE_GLOBALSCORE)
                 {
                     // Global score IDs share the DEFAULT_LOGIC_COUNT limit, so they run from 0 to
                     // 49.
@@ -237,7 +237,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 4)
+                else if (isItAWhenArith == TYPE_PUSHRELEASE)
                 {
                     // 0 means pushed and 1 means released. These abbreviations pair with "is
                     // pushed in." and "is released." in logicIdToDescription.
@@ -252,12 +252,12 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 1)
+                else if (isItAWhenArith == TYPE_NONE)
                 {
                     // Type 1 slots take no value, so they stay empty whatever is stored there.
                     return "";
                 }
-                else if (isItAWhenArith == 6)
+                else if (isItAWhenArith == TYPE_MESSAGE)
                 {
                     gPhrase = "";
 
@@ -311,73 +311,73 @@ namespace Xbox_360_Test_One
                     case 2:
                         return "equal";
                     case 3:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "touching";
                         }
                         return "SKIP";
                     case 8:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "touching any";
                         }
                         return "SKIP";
                     case 9:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "touching any top";
                         }
                         return "SKIP";
                     case 10:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "touching any bottom";
                         }
                         return "SKIP";
                     case 11:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "touching any left";
                         }
                         return "SKIP";
                     case 12:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "touching any right";
                         }
                         return "SKIP";
                     case 4:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "touching top";
                         }
                         return "SKIP";
                     case 5:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "touching bottom";
                         }
                         return "SKIP";
                     case 6:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "touching left";
                         }
                         return "SKIP";
                     case 7:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "touching right";
                         }
                         return "SKIP";
                     case 13:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "alive";
                         }
                         return "SKIP";
                     case 14:
-                        if (logicIdToType(0, whenLogic) == 0)
+                        if (logicIdToType(0, whenLogic) == TYPE_OBJECT)
                         {
                             return "dead";
                         }
@@ -470,7 +470,7 @@ namespace Xbox_360_Test_One
                         // cases 22 to 26 and 33 to 35.
                         if (gmUse == false)
                         {
-                            if (logicIdToType(0, whenLogic) == 0 || logicIdToType(0, whenLogic) == 1)
+                            if (logicIdToType(0, whenLogic) == TYPE_OBJECT || logicIdToType(0, whenLogic) == TYPE_NONE)
                             {
                                 return "change image";
                             }
@@ -487,7 +487,7 @@ namespace Xbox_360_Test_One
                     case 22:
                         if (gmUse == false)
                         {
-                            if (logicIdToType(0, whenLogic) == 0 || logicIdToType(0, whenLogic) == 1)
+                            if (logicIdToType(0, whenLogic) == TYPE_OBJECT || logicIdToType(0, whenLogic) == TYPE_NONE)
                             {
                                 return "spawn up";
                             }
@@ -496,7 +496,7 @@ namespace Xbox_360_Test_One
                     case 23:
                         if (gmUse == false)
                         {
-                            if (logicIdToType(0, whenLogic) == 0 || logicIdToType(0, whenLogic) == 1)
+                            if (logicIdToType(0, whenLogic) == TYPE_OBJECT || logicIdToType(0, whenLogic) == TYPE_NONE)
                             {
                                 return "spawn down";
                             }
@@ -505,7 +505,7 @@ namespace Xbox_360_Test_One
                     case 24:
                         if (gmUse == false)
                         {
-                            if (logicIdToType(0, whenLogic) == 0 || logicIdToType(0, whenLogic) == 1)
+                            if (logicIdToType(0, whenLogic) == TYPE_OBJECT || logicIdToType(0, whenLogic) == TYPE_NONE)
                             {
                                 return "spawn left";
                             }
@@ -514,7 +514,7 @@ namespace Xbox_360_Test_One
                     case 25:
                         if (gmUse == false)
                         {
-                            if (logicIdToType(0, whenLogic) == 0 || logicIdToType(0, whenLogic) == 1)
+                            if (logicIdToType(0, whenLogic) == TYPE_OBJECT || logicIdToType(0, whenLogic) == TYPE_NONE)
                             {
                                 return "spawn right";
                             }
@@ -523,7 +523,7 @@ namespace Xbox_360_Test_One
                     case 26:
                         if (gmUse == false)
                         {
-                            if (logicIdToType(0, whenLogic) == 0 || logicIdToType(0, whenLogic) == 1)
+                            if (logicIdToType(0, whenLogic) == TYPE_OBJECT || logicIdToType(0, whenLogic) == TYPE_NONE)
                             {
                                 return "reset logic";
                             }
@@ -544,7 +544,7 @@ namespace Xbox_360_Test_One
                     case 33:
                         if (gmUse == false)
                         {
-                            if (logicIdToType(0, whenLogic) == 0 || logicIdToType(0, whenLogic) == 1)
+                            if (logicIdToType(0, whenLogic) == TYPE_OBJECT || logicIdToType(0, whenLogic) == TYPE_NONE)
                             {
                                 return "add local rand";
                             }
@@ -553,7 +553,7 @@ namespace Xbox_360_Test_One
                     case 34:
                         if (gmUse == false)
                         {
-                            if (logicIdToType(0, whenLogic) == 0 || logicIdToType(0, whenLogic) == 1)
+                            if (logicIdToType(0, whenLogic) == TYPE_OBJECT || logicIdToType(0, whenLogic) == TYPE_NONE)
                             {
                                 return "minus local rand";
                             }
@@ -562,7 +562,7 @@ namespace Xbox_360_Test_One
                     case 35:
                         if (gmUse == false)
                         {
-                            if (logicIdToType(0, whenLogic) == 0 || logicIdToType(0, whenLogic) == 1)
+                            if (logicIdToType(0, whenLogic) == TYPE_OBJECT || logicIdToType(0, whenLogic) == TYPE_NONE)
                             {
                                 return "set local rand";
                             }
@@ -611,93 +611,93 @@ namespace Xbox_360_Test_One
                 switch (idValue)
                 {
                     case 0:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 1:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 2:
-                        return 1;
+                        return TYPE_NONE;
                     case 3:
-                        return 1;
+                        return TYPE_NONE;
                     case 4:
-                        return 1;
+                        return TYPE_NONE;
                     case 5:
-                        return 1;
+                        return TYPE_NONE;
                     case 6:
-                        return 2;
+                        return TYPE_GLOBALSCORE;
                     case 7:
-                        return 2;
+                        return TYPE_GLOBALSCORE;
                     case 8:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 9:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 10:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 11:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 12:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 13:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 14:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 15:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 16:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 17:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 18:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 19:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 20:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 21:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 22:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 23:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 24:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 25:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 27:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 26:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 29:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 28:
-                        return 4;
+                        return TYPE_PUSHRELEASE;
                     case 32:
-                        return 1;
+                        return TYPE_NONE;
                     case 33:
-                        return 1;
+                        return TYPE_NONE;
                     case 30:
-                        return 5;
+                        return TYPE_POSVALUE;
                     case 31:
-                        return 5;
+                        return TYPE_POSVALUE;
                     default:
                         break;
                 }
             }
             else if (idPlace == 1 || idPlace == 4 || idPlace == 7)
             {
-                return 1;
+                return TYPE_NONE;
             }
             else if (idPlace == 8)
             {
-                return 1;
+                return TYPE_NONE;
             }
             else if (idPlace == 2)
             {
                 switch (idValue)
                 {
                     case 0:
-                        return 1;
+                        return TYPE_NONE;
                     case 1:
-                        return 1;
+                        return TYPE_NONE;
                     default:
                         break;
                 }
@@ -710,35 +710,35 @@ namespace Xbox_360_Test_One
                 switch (idValue)
                 {
                     case 0:
-                        return 5;
+                        return TYPE_POSVALUE;
                     case 1:
-                        return 5;
+                        return TYPE_POSVALUE;
                     case 2:
-                        return 5;
+                        return TYPE_POSVALUE;
                     case 3:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 4:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 5:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 6:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 7:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 8:
-                        return 1;
+                        return TYPE_NONE;
                     case 9:
-                        return 1;
+                        return TYPE_NONE;
                     case 10:
-                        return 1;
+                        return TYPE_NONE;
                     case 11:
-                        return 1;
+                        return TYPE_NONE;
                     case 12:
-                        return 1;
+                        return TYPE_NONE;
                     case 13:
-                        return 1;
+                        return TYPE_NONE;
                     case 14:
-                        return 1;
+                        return TYPE_NONE;
                     default:
                         break;
                 }
@@ -747,7 +747,7 @@ namespace Xbox_360_Test_One
             {
                 if (idValue == 0)
                 {
-                    return 1;
+                    return TYPE_NONE;
                 }
             }
             else if (idPlace == 6)
@@ -758,107 +758,107 @@ namespace Xbox_360_Test_One
                 switch (idValue)
                 {
                     case 0:
-                        return 1;
+                        return TYPE_NONE;
                     case 1:
-                        return 1;
+                        return TYPE_NONE;
                     case 2:
-                        return 1;
+                        return TYPE_NONE;
                     case 3:
-                        return 6;
+                        return TYPE_MESSAGE;
                     case 4:
-                        return 6;
+                        return TYPE_MESSAGE;
                     case 5:
-                        return 6;
+                        return TYPE_MESSAGE;
                     case 6:
-                        return 2;
+                        return TYPE_GLOBALSCORE;
                     case 7:
-                        return 2;
+                        return TYPE_GLOBALSCORE;
                     case 8:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 9:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 10:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 11:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 12:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 13:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 14:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 15:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 16:
-                        return 0;//object
+                        return TYPE_OBJECT;
                     case 17:
                         // Image change is the only action that expects an image index.
-                        return 7;
+                        return TYPE_IMAGE;
                     case 18:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 19:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 20:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 21:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 22:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 23:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 24:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 25:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 26:
-                        return 1;
+                        return TYPE_NONE;
                     case 27:
-                        return 2;
+                        return TYPE_GLOBALSCORE;
                     case 28:
-                        return 2;
+                        return TYPE_GLOBALSCORE;
                     case 29:
-                        return 2;
+                        return TYPE_GLOBALSCORE;
                     case 30:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 31:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 32:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 33:
-                        return 5;
+                        return TYPE_POSVALUE;
                     case 34:
-                        return 5;
+                        return TYPE_POSVALUE;
                     case 35:
-                        return 5;
+                        return TYPE_POSVALUE;
                     case 36:
-                        return 8;
+                        return TYPE_MAP;
                     case 37:
                         // Action 37 picks the map by a global score ID and action 38 by an object.
                         // So, unlike 36, neither takes a map index directly.
-                        return 2;
+                        return TYPE_GLOBALSCORE;
                     case 38:
-                        return 0;
+                        return TYPE_OBJECT;
                     case 39:
-                        return 1;
+                        return TYPE_NONE;
                     case 40:
-                        return 1;
+                        return TYPE_NONE;
                     case 41:
-                        return 1;
+                        return TYPE_NONE;
                     case 42:
-                        return 9;
+                        return TYPE_SOUND;
                     case 43:
-                        return 9;
+                        return TYPE_SOUND;
                     case 44:
-                        return 9;
+                        return TYPE_SOUND;
                     case 45:
-                        return 1;
+                        return TYPE_NONE;
                     case 46:
-                        return 1;
+                        return TYPE_NONE;
                     default:
                         break;
                 }
             }
-            return 1;
+            return TYPE_NONE;
         }
 
         /// <summary>
@@ -978,11 +978,11 @@ namespace Xbox_360_Test_One
 
                 // Number slots show the same prompt whatever the current value, including negative
                 // values.
-                if (isItAWhenArith == 5)
+                if (isItAWhenArith == TYPE_POSVALUE)
                 {
                     return "Select a positive value for this slot.";
                 }
-                else if (isItAWhenArith == 0)
+                else if (isItAWhenArith == TYPE_OBJECT)
                 {
                     if (idValue >= 0 && idValue < world.gMap[world.getCurrentMap()].getObjectCount())
                     {
@@ -991,7 +991,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 8)
+                else if (isItAWhenArith == TYPE_MAP)
                 {
                     if (idValue >= 0 && idValue < world.getMapCount())
                     {
@@ -1000,7 +1000,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 7)
+                else if (isItAWhenArith == TYPE_IMAGE)
                 {
                     if (idValue >= 0 && idValue < GAME_IMAGE_COUNT)
                     {
@@ -1009,7 +1009,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 2)
+                else if (isItAWhenArith == TYPE_GLOBALSCORE)
                 {
                     if (idValue >= 0 && idValue < DEFAULT_LOGIC_COUNT)
                     {
@@ -1018,7 +1018,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 4)
+                else if (isItAWhenArith == TYPE_PUSHRELEASE)
                 {
                     // These sentences finish the "When the ... Button..." descriptions of slot 0.
                     if (idValue == 0)
@@ -1032,11 +1032,11 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == 1)
+                else if (isItAWhenArith == TYPE_NONE)
                 {
                     return "";
                 }
-                else if (isItAWhenArith == 6)
+                else if (isItAWhenArith == TYPE_MESSAGE)
                 {
                     // The phrase text itself serves as the help text, so no range test is made
                     // here.

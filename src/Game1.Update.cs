@@ -780,50 +780,50 @@ namespace Xbox_360_Test_One
                             // ids, and type 2 by the 50 global scores.
                             if (sentenceIdSelected == 1 || sentenceIdSelected == 4 || sentenceIdSelected == 7)
                             {
-                                if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 1) // if on a sub branch
+                                if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_NONE) // if on a sub branch
                                 {
                                     // do not change or adapt value 
                                     return;
                                 }
-                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 0) // if on a game obj state
+                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_OBJECT) // if on a game obj state
                                 {
                                     if (logicId + 1 >= world.gMap[world.getCurrentMap()].getObjectCount())
                                     {
                                         return;
                                     }
                                 }
-                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 8)
+                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_MAP)
                                 {
                                     if (logicId + 1 >= world.getMapCount())
                                     {
                                         return;
                                     }
                                 }
-                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 6) // if on a game phrase
+                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_MESSAGE) // if on a game phrase
                                 {
                                     if (logicId + 1 >= 1023)
                                     {
                                         return;
                                     }
                                 }
-                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 2)
+                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_GLOBALSCORE)
                                 {
                                     if (logicId + 1 >= 50)
                                     {
                                         return;
                                     }
                                 }
-                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 4)
+                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_PUSHRELEASE)
                                 {
                                     if (logicId + 1 > 1)
                                         return;
                                 }
-                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 7)
+                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_IMAGE)
                                 {
                                     if (logicId + 1 > 146)
                                         return;
                                 }
-                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 9)
+                                else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_SOUND)
                                 {
                                     if (logicId + 1 > 20)
                                     {
@@ -848,7 +848,7 @@ namespace Xbox_360_Test_One
                                         // parameter at the current object. Any other cause sets it
                                         // to 0. Either way the trigger and action slots 3, 4, 6
                                         // and 7 are cleared.
-                                        if (logicIdToType(0, logicId) == 0 || logicIdToType(0, logicId) == 1) // if we have a game state check or sub-branch we can reset the others to zero
+                                        if (logicIdToType(0, logicId) == TYPE_OBJECT || logicIdToType(0, logicId) == TYPE_NONE) // if we have a game state check or sub-branch we can reset the others to zero
                                         {
                                             world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].setLogicId(sentenceIdSelected + 1, editor.getCurrentObject());
 
@@ -878,8 +878,8 @@ namespace Xbox_360_Test_One
                             // current object unless the cause is type 4 or 2. Scrolling it just
                             // reasserts that value and returns.
                             if (editor.getEditorMode() == EDITOR_LOCALLOGIC
-                                && logicIdToType(sentenceIdSelected - 1, prevLogicId) != 4
-                                && logicIdToType(sentenceIdSelected - 1, prevLogicId) != 2
+                                && logicIdToType(sentenceIdSelected - 1, prevLogicId) != TYPE_PUSHRELEASE
+                                && logicIdToType(sentenceIdSelected - 1, prevLogicId) != TYPE_GLOBALSCORE
                                 && sentenceIdSelected == 1)
                             {
                                 world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].setLogicId(1, editor.getCurrentObject());
@@ -922,50 +922,50 @@ namespace Xbox_360_Test_One
                                 // parameter type; type 1 is still locked.
                                 if (sentenceIdSelected == 1 || sentenceIdSelected == 4 || sentenceIdSelected == 7)
                                 {
-                                    if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 1) // if on a sub branch
+                                    if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_NONE) // if on a sub branch
                                     {
                                         // do not change or adapt value 
                                         return;
                                     }
-                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 0) // if on a game obj state
+                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_OBJECT) // if on a game obj state
                                     {
                                         if (logicId - 1 < 0)
                                         {
                                             return;
                                         }
                                     }
-                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 8)
+                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_MAP)
                                     {
                                         if (logicId - 1 < 0)
                                         {
                                             return;
                                         }
                                     }
-                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 6) // if on a game phrase
+                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_MESSAGE) // if on a game phrase
                                     {
                                         if (logicId - 1 < 0)
                                         {
                                             return;
                                         }
                                     }
-                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 2)
+                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_GLOBALSCORE)
                                     {
                                         if (logicId - 1 < 0)
                                         {
                                             return;
                                         }
                                     }
-                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 4)
+                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_PUSHRELEASE)
                                     {
                                         if (logicId - 1 < 0)
                                             return;
                                     }
-                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 7)
+                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_IMAGE)
                                     {
                                         if (logicId - 1 < 0)
                                             return;
                                     }
-                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == 9)
+                                    else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_SOUND)
                                     {
                                         if (logicId - 1 < 0)
                                         {
@@ -976,8 +976,8 @@ namespace Xbox_360_Test_One
                                 }
 
                                 if (editor.getEditorMode() == EDITOR_LOCALLOGIC
-                                    && logicIdToType(sentenceIdSelected - 1, prevLogicId) != 4
-                                    && logicIdToType(sentenceIdSelected - 1, prevLogicId) != 2
+                                    && logicIdToType(sentenceIdSelected - 1, prevLogicId) != TYPE_PUSHRELEASE
+                                    && logicIdToType(sentenceIdSelected - 1, prevLogicId) != TYPE_GLOBALSCORE
                                     && sentenceIdSelected == 1)
                                 {
                                     world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].setLogicId(1, editor.getCurrentObject());
@@ -994,7 +994,7 @@ namespace Xbox_360_Test_One
                                     }
                                     else if (sentenceIdSelected == 0)
                                     {
-                                        if (logicIdToType(0, logicId) == 0 || logicIdToType(0, logicId) == 1) // if we have a game state check or sub-branch we can reset the others to zero
+                                        if (logicIdToType(0, logicId) == TYPE_OBJECT || logicIdToType(0, logicId) == TYPE_NONE) // if we have a game state check or sub-branch we can reset the others to zero
                                         {
                                             world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].setLogicId(sentenceIdSelected + 1, editor.getCurrentObject());
 
@@ -1982,7 +1982,7 @@ namespace Xbox_360_Test_One
                                                         if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                                         {
                                                             if (sentenceIdSelected > 0)
-                                                                if (logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == 6) // is a map game phrase
+                                                                if (logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_MESSAGE) // is a map game phrase
                                                                     keyboardResult = Guide.BeginShowKeyboardInput(
                                                                             playerIndex,
                                                                             "Enter Phrase",
@@ -1995,7 +1995,7 @@ namespace Xbox_360_Test_One
                                                         else if (editor.getEditorMode() == EDITOR_LOCALLOGIC)
                                                         {
                                                             if (sentenceIdSelected > 0)
-                                                                if (logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == 6)
+                                                                if (logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_MESSAGE)
                                                                     keyboardResult = Guide.BeginShowKeyboardInput(playerIndex, "Enter Phrase", "Enter the message that you would like to display.", world.getGamePhrase(world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected)), null, null);
                                                         }
 
@@ -2025,7 +2025,7 @@ namespace Xbox_360_Test_One
                                                         // types 4 and 5 lock slots 2 to 4.
                                                         if (sentenceIdSelected > 0)
                                                             if (sentenceIdSelected < 5)
-                                                                if (logicIdToType(0, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(0)) == 1)
+                                                                if (logicIdToType(0, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(0)) == TYPE_NONE)
                                                                 {
                                                                     idSelectorMenu = false;
                                                                     return;
@@ -2033,7 +2033,7 @@ namespace Xbox_360_Test_One
 
                                                         if (sentenceIdSelected > 1)
                                                             if (sentenceIdSelected < 5)
-                                                                if (logicIdToType(0, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(0)) == 4 || logicIdToType(0, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(0)) == 5)
+                                                                if (logicIdToType(0, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(0)) == TYPE_PUSHRELEASE || logicIdToType(0, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(0)) == TYPE_POSVALUE)
                                                                 {
                                                                     idSelectorMenu = false;
                                                                     return;
@@ -2043,7 +2043,7 @@ namespace Xbox_360_Test_One
                                                     {
                                                         if (sentenceIdSelected > 0)
                                                             if (sentenceIdSelected < 5)
-                                                                if (logicIdToType(0, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(0)) == 1)
+                                                                if (logicIdToType(0, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(0)) == TYPE_NONE)
                                                                 {
                                                                     idSelectorMenu = false;
                                                                     return;
@@ -2054,7 +2054,7 @@ namespace Xbox_360_Test_One
                                                         // the return at the end of the case.
                                                         if (sentenceIdSelected > 1)
                                                             if (sentenceIdSelected < 5)
-                                                                if (logicIdToType(0, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(0)) == 4)
+                                                                if (logicIdToType(0, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(0)) == TYPE_PUSHRELEASE)
                                                                 {
                                                                     idSelectorMenu = false;
                                                                 }

@@ -24,7 +24,7 @@ namespace Xbox_360_Test_One
             // nothing visible, and the action first runs on a later call.
             if (!logicAnd)
             {
-                if (sentence[6] != 0)
+                if (sentence[6] != S5_AND)
                 {
                     logicAnd = true;
                 }
@@ -32,78 +32,78 @@ namespace Xbox_360_Test_One
             }
 
             // The order of the cases does not matter; only the action code does. Codes with no
-            // case here, such as 0 and 40, fall through and do nothing.
+            // case here, such as S5_AND, fall through and do nothing.
             switch (sentence[6])
             {
                 // Each step is 5 pixels. moveObject may refuse the whole step if the moved object
                 // is solid and would overlap another solid object.
-                case 10:
+                case S5_MOVEUP:
                     /* Up One Step */
                     moveObject(sentence[7], 0, -5);
                     break;
-                case 11:
+                case S5_MOVEDOWN:
                     /* Down One Step */
                     moveObject(sentence[7], 0, 5);
                     break;
-                case 12:
+                case S5_MOVELEFT:
                     /* Left One Step */
                     moveObject(sentence[7], -5, 0);
                     break;
-                case 13:
+                case S5_MOVERIGHT:
                     /* Right One Step */
                     moveObject(sentence[7], 5, 0);
                     break;
                 // Centers the camera on the object for a 1280x720 view, so half the view (640,
                 // 360) is taken off the object's center. Example: an object at X = 1000 with width
                 // 64 gives camera.X = 1000 + 32 - 640 = 392.
-                case 14:
+                case S5_CAMERAON:
                     /* Camera Move to Object */
                     camera.X = world.gMap[world.getCurrentMap()].gObject[sentence[7]].getPosX() + world.gMap[world.getCurrentMap()].gObject[sentence[7]].getSize().X / 2 - 640;
                     camera.Y = world.gMap[world.getCurrentMap()].gObject[sentence[7]].getPosY() + world.gMap[world.getCurrentMap()].gObject[sentence[7]].getSize().Y / 2 - 360;
                     break;
-                case 3:
+                case S5_DISPLAYPHRASE:
                     /* Play Display Phrase */
                     selectedPhrase = sentence[7];
                     phraseActive = true;
                     break;
                 // Each draw case opens and closes its own sprite batch, so it can run from inside
                 // the logic pass. The text is drawn only for the frame in which the sentence runs.
-                // "Bottom" draws 30 pixels above the owning object; "Below" draws at the object's
-                // own top-left corner.
-                case 5:
-                    /* Display Object Phrase (Bottom) */
+                // "Above" draws 30 pixels above the owning object; "On" draws at the object's own
+                // top-left corner.
+                case S5_PHRASEABOVE:
+                    /* Display Object Phrase (Above) */
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None, SpriteScale);
                     spriteBatch.DrawString(font, world.getGamePhrase(sentence[7]), new Vector2(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() - camera.X, world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY() - camera.Y - 30), Color.White);
                     spriteBatch.End();
                     break;
-                case 4:
-                    /* Display Object Phrase (Below)*/
+                case S5_PHRASEON:
+                    /* Display Object Phrase (On)*/
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None, SpriteScale);
                     spriteBatch.DrawString(font, world.getGamePhrase(sentence[7]), new Vector2(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() - camera.X, world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY() - camera.Y), Color.White);
                     spriteBatch.End();
                     break;
                 // Draws global score number sentence[7] at the owning object's position, in screen
                 // space after the camera offset.
-                case 6:
+                case S5_GLOBALSCOREON:
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None, SpriteScale);
                     spriteBatch.DrawString(font, world.getGlobalScore(sentence[7]).ToString(), new Vector2(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() - camera.X, world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY() - camera.Y), Color.White);
                     spriteBatch.End();
                     break;
                 // Same as the case above, but 30 pixels higher.
-                case 7:
+                case S5_GLOBALSCOREABOVE:
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None, SpriteScale);
                     spriteBatch.DrawString(font, world.getGlobalScore(sentence[7]).ToString(), new Vector2(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() - camera.X, world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY() - camera.Y - 30), Color.White);
                     spriteBatch.End();
                     break;
                 // Draws the score of object sentence[7], positioned at the owning object rather
                 // than at the object whose score is shown.
-                case 8:
+                case S5_LOCALSCOREON:
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None, SpriteScale);
                     spriteBatch.DrawString(font, world.gMap[world.getCurrentMap()].gObject[sentence[7]].getScore().ToString(), new Vector2(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() - camera.X, world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY() - camera.Y), Color.White);
                     spriteBatch.End();
                     break;
                 // Same as the case above, but 30 pixels higher.
-                case 9:
+                case S5_LOCALSCOREABOVE:
                     spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None, SpriteScale);
                     spriteBatch.DrawString(font, world.gMap[world.getCurrentMap()].gObject[sentence[7]].getScore().ToString(), new Vector2(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() - camera.X, world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY() - camera.Y - 30), Color.White);
                     spriteBatch.End();
@@ -111,7 +111,7 @@ namespace Xbox_360_Test_One
                 // gameState 5 is test play from the editor, which returns to the editor. gameState
                 // 1 is a loaded game, which goes back to menu 1. Any other state leaves this
                 // action with no effect.
-                case 39:
+                case S5_ENDGAME:
                     /* End Game - Go To Main Menu */
                     if (gameState == STATE_TEST)
                     {
@@ -128,27 +128,27 @@ namespace Xbox_360_Test_One
                         gameState = STATE_MENU;
                     }
                     break;
-                case 27:
+                case S5_GLOBALADDSCORE:
                     /* Global Score ++ */
                     world.setGlobalScore(sentence[7], world.getGlobalScore(sentence[7]) + 1);
                     break;
-                case 28:
+                case S5_GLOBALMINUSSCORE:
                     /* Global Score -- */
                     world.setGlobalScore(sentence[7], world.getGlobalScore(sentence[7]) - 1);
                     break;
-                case 29:
+                case S5_GLOBALSETSCORE:
                     /* Global Set Score */
                     world.setGlobalScore(sentence[7], 0);
                     break;
-                case 30:
+                case S5_LOCALADDSCORE:
                     /* Object Score ++ */
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setScore(world.gMap[world.getCurrentMap()].gObject[sentence[7]].getScore() + 1);
                     break;
-                case 31:
+                case S5_LOCALMINUSSCORE:
                     /* Object Score -- */
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setScore(world.gMap[world.getCurrentMap()].gObject[sentence[7]].getScore() - 1);
                     break;
-                case 32:
+                case S5_LOCALSETSCORE:
                     /* Object Set Score */
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setScore(0);
                     break;
@@ -156,17 +156,17 @@ namespace Xbox_360_Test_One
                 // adds 0, and a negative value makes Random.Next throw
                 // ArgumentOutOfRangeException. The random cases act on the owning object
                 // (sentence[1]), not on sentence[7].
-                case 33:
+                case S5_LOCALADDRAND:
                     /* Object Score[RANDOM] ++ */
                     world.gMap[world.getCurrentMap()].gObject[sentence[1]].setScore(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getScore() + rand.Next(0, sentence[7]));
                     break;
                 // Subtracts 0 to sentence[7] - 1. The same bound rules apply as for the increase.
-                case 34:
+                case S5_LOCALMINUSRAND:
                     /* Object Score[RANDOM] -- */
                     world.gMap[world.getCurrentMap()].gObject[sentence[1]].setScore(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getScore() - rand.Next(0, sentence[7]));
                     break;
                 // Replaces the score with a value from 0 to sentence[7] - 1.
-                case 35:
+                case S5_LOCALSETRAND:
                     /* Object Set Score[RANDOM] */
                     world.gMap[world.getCurrentMap()].gObject[sentence[1]].setScore(rand.Next(0, sentence[7]));
 
@@ -174,80 +174,80 @@ namespace Xbox_360_Test_One
                 // Places object sentence[7] directly above the owning object with a 10-pixel gap:
                 // Y = ownerY - ownerHeight - 10. Example: owner at Y = 200 with height 32 puts it
                 // at Y = 158. X is copied from the owner, and no solidity check is made.
-                case 22:
+                case S5_SPAWNUP:
                     /* Move object north by self */
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setPos(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX(), world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY() - world.gMap[world.getCurrentMap()].gObject[sentence[1]].getSize().Y - 10);
                     break;
                 // Places the object below the owner: Y = ownerY + ownerHeight + 10. Example: 200 +
                 // 32 + 10 = 242.
-                case 23:
+                case S5_SPAWNDOWN:
                     /* Move object south by self */
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setPos(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX(), world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY() + world.gMap[world.getCurrentMap()].gObject[sentence[1]].getSize().Y + 10);
                     break;
                 // Places the object left of the owner: X = ownerX - ownerWidth - 10, measured with
                 // the owner's width.
-                case 24:
+                case S5_SPAWNLEFT:
                     /* Move object west by self */
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setPos(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() - world.gMap[world.getCurrentMap()].gObject[sentence[1]].getSize().X - 10, world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY());
                     break;
                 // Places the object right of the owner: X = ownerX + ownerWidth + 10.
-                case 25:
+                case S5_SPAWNRIGHT:
                     /* Move object east by self */
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setPos(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() + world.gMap[world.getCurrentMap()].gObject[sentence[1]].getSize().X + 10, world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY());
                     break;
                 // The next three cases only record the target map in gotoMap. The switch itself is
                 // not done here, so the rest of the current logic keeps working on the current
                 // map.
-                case 36:
+                case S5_GOTOMAP:
                     gotoMap = sentence[7];
                     break;
                 // The target map is read from an object's score, so game logic can choose the map
                 // at runtime.
-                case 38:
+                case S5_LOCALGOTOMAP:
                     gotoMap = world.gMap[world.getCurrentMap()].gObject[sentence[7]].getScore();
                     break;
                 // The target map is read from a global score. Global scores carry across maps, so
                 // this can hold a destination between levels.
-                case 37:
+                case S5_GLOBALGOTOMAP:
                     gotoMap = world.getGlobalScore(sentence[7]);
                     break;
-                case 15:
+                case S5_KILLOBJECT:
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setLifeState(0);
                     break;
-                case 16:
+                case S5_REVIVEOBJECT:
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setLifeState(1);
 
                     break;
-                case 18:
+                case S5_SHOWOBJECT:
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setVisibleState(1);
                     break;
-                case 19:
+                case S5_HIDEOBJECT:
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setVisibleState(0);
                     break;
-                case 20:
+                case S5_OBJECTSOLID:
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setSolidState(1);
                     break;
-                case 21:
+                case S5_OBJECTUNSOLID:
                     world.gMap[world.getCurrentMap()].gObject[sentence[7]].setSolidState(0);
                     break;
                 // The texture id and the loaded texture are both set, so the saved id and the
                 // drawn image stay in step. sentence[7] must be a valid index into gameTex.
-                case 17:
+                case S5_CHANGEOBJTEX:
                     world.gMap[world.getCurrentMap()].gObject[sentence[1]].setTexIdent(sentence[7]);
                     world.gMap[world.getCurrentMap()].gObject[sentence[1]].objTex = gameTex[sentence[7]];
                     break;
-                case 1:
+                case S5_WIN:
                     world.setVictoryState(1);
                     break;
-                case 2:
+                case S5_LOSE:
                     world.setVictoryState(2);
                     break;
                 // Code 42 plays once; code 43 plays looped. Both do nothing if that sound is
                 // already playing or paused.
-                case 42:
+                case S5_PLAYSOUND:
                     playSound(sentence[7], false);
                     break;
-                case 43:
+                case S5_PLAYLOOPEDSOUND:
                     playSound(sentence[7], true);
 
                     break;
@@ -256,9 +256,9 @@ namespace Xbox_360_Test_One
                     break;
                 // 21 matches the sound indices 0 to 20 named by getSFXName.
                 case S5_STOPALLSOUNDS:
-                    for (int a2 = 0; a2 < 21; a2++)
+                    for (int sound = 0; sound < SOUND_COUNT; sound++)
                     {
-                        stopSound(a2);
+                        stopSound(sound);
                     }
                     break;
                 case S5_ALLOWINPUT:
@@ -271,7 +271,7 @@ namespace Xbox_360_Test_One
                     break;
                 // Clears the executed flag on every sentence of object sentence[7], so sentences
                 // on that object that run only once can run again.
-                case 26:
+                case S5_RESETLOGIC:
                     /* UNEXECUTE Sentences on Object */
                     for (int a = 0; a < world.gMap[world.getCurrentMap()].gObject[sentence[7]].getLogicCount(); a++)
                     {
@@ -280,7 +280,7 @@ namespace Xbox_360_Test_One
                     break;
                 // Only sets the countdown to 4; the rumble itself is driven elsewhere from
                 // rumbleTimer.
-                case 46:
+                case S5_RUMBLE:
                     rumbleTimer = 4;
                     break;
             }
@@ -659,7 +659,7 @@ namespace Xbox_360_Test_One
         /// </summary>
         private void stopAllSounds()
         {
-            for (int a = 0; a < 21; a++)
+            for (int a = 0; a < SOUND_COUNT; a++)
             {
                 if (soundEngineInstance[a].State == SoundState.Playing)
                 {

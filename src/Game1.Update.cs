@@ -750,27 +750,27 @@ namespace Xbox_360_Test_One
                             // 0 to 46.
                             if (sentenceIdSelected == 0) // Key word branch
                             {
-                                if (logicId + 1 > 33)
+                                if (logicId + 1 > S1_LENGTH)
                                     return;
                             }
                             else if (sentenceIdSelected == 2)
                             {
-                                if (logicId + 1 > 1)
+                                if (logicId + 1 > S2_LENGTH)
                                     return;
                             }
                             else if (sentenceIdSelected == 3)
                             {
-                                if (logicId + 1 > 14)
+                                if (logicId + 1 > S3_LENGTH)
                                     return;
                             }
                             else if (sentenceIdSelected == 5)
                             {
-                                if (logicId + 1 > 0)
+                                if (logicId + 1 > S4_LENGTH)
                                     return;
                             }
                             else if (sentenceIdSelected == 6)
                             {
-                                if (logicId + 1 > 46)
+                                if (logicId + 1 > S5_LENGTH)
                                     return;
 
                             } // if we are changing a keyword , or a type , or a sub-branch setting block 1, 4, 7
@@ -820,12 +820,12 @@ namespace Xbox_360_Test_One
                                 }
                                 else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_IMAGE)
                                 {
-                                    if (logicId + 1 > 146)
+                                    if (logicId + 1 > GAME_IMAGE_COUNT - 1)
                                         return;
                                 }
                                 else if (logicIdToType(sentenceIdSelected - 1, prevLogicId) == TYPE_SOUND)
                                 {
-                                    if (logicId + 1 > 20)
+                                    if (logicId + 1 > SOUND_COUNT - 1)
                                     {
                                         return;
                                     }
@@ -1147,9 +1147,9 @@ namespace Xbox_360_Test_One
 
                                 for (int j = 0; j < objListAmount; j++)
                                 {
-                                    float tempObjectX = world.gMap[world.getCurrentMap()].gObject[objList[j]].getPosX() - firstObjX;
-                                    float tempObjectY = world.gMap[world.getCurrentMap()].gObject[objList[j]].getPosY() - firstObjY;
-                                    world.gMap[world.getCurrentMap()].gObject[objList[j]].setPos(mousePointer.getPosX() + camera.X + tempObjectX, mousePointer.getPosY() + camera.Y + tempObjectY);
+                                    float offsetX = world.gMap[world.getCurrentMap()].gObject[objList[j]].getPosX() - firstObjX;
+                                    float offsetY = world.gMap[world.getCurrentMap()].gObject[objList[j]].getPosY() - firstObjY;
+                                    world.gMap[world.getCurrentMap()].gObject[objList[j]].setPos(mousePointer.getPosX() + camera.X + offsetX, mousePointer.getPosY() + camera.Y + offsetY);
                                 }
                             }
                         }
@@ -1275,9 +1275,9 @@ namespace Xbox_360_Test_One
                     // own error.
                     if (gameState == STATE_MENU && menuUI.getCurMenu() == 1 && Guide.IsTrialMode)
                     {
-                        SignedInGamer Opgamer = Gamer.SignedInGamers[playerIndex];
+                        SignedInGamer signedInGamer = Gamer.SignedInGamers[playerIndex];
 
-                        if (Opgamer == null)
+                        if (signedInGamer == null)
                         {
                             errorTimer = DEFAULT_ERROR_TIMER;
                             errorMsg = 20;
@@ -1285,7 +1285,7 @@ namespace Xbox_360_Test_One
                         }
 
                         // -Player is online
-                        if (!Opgamer.IsSignedInToLive)
+                        if (!signedInGamer.IsSignedInToLive)
                         {
                             errorTimer = DEFAULT_ERROR_TIMER;
                             errorMsg = 21;
@@ -1293,7 +1293,7 @@ namespace Xbox_360_Test_One
                         }
 
                         // -Payment method
-                        if (!Opgamer.Privileges.AllowPurchaseContent)
+                        if (!signedInGamer.Privileges.AllowPurchaseContent)
                         {
                             errorTimer = DEFAULT_ERROR_TIMER;
                             errorMsg = 22;
@@ -1329,15 +1329,15 @@ namespace Xbox_360_Test_One
                                 tempTest = new Rectangle(logicEditorButtons[j].getPosX(), logicEditorButtons[j].getPosY(), logicEditorButtons[j].getSizeX(), logicEditorButtons[j].getSizeY());
                                 if (mouseBase.Intersects(tempTest))
                                 {
-                                    playSound(10, false);
+                                    playSound(SOUND_CLICK, false);
 
-                                    switch ((int)logicEditorButtons[j].getFunc1())
+                                    switch (logicEditorButtons[j].getFunc1())
                                     {
                                         case 4:
                                             // The button's func2 is its row on screen; adding
                                             // firstLogicSentence gives the sentence index when the
                                             // list is scrolled.
-                                            sentenceSelected = (int)logicEditorButtons[j].getFunc2() + firstLogicSentence;
+                                            sentenceSelected = logicEditorButtons[j].getFunc2() + firstLogicSentence;
                                             if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                                 world.gMap[world.getCurrentMap()].copyLogic(sentenceSelected);
                                             else
@@ -1485,12 +1485,12 @@ namespace Xbox_360_Test_One
                                 tempTest = new Rectangle(logicEditorButtons[j].getPosX(), logicEditorButtons[j].getPosY(), logicEditorButtons[j].getSizeX(), logicEditorButtons[j].getSizeY());
                                 if (mouseBase.Intersects(tempTest))
                                 {
-                                    playSound(10, false);
+                                    playSound(SOUND_CLICK, false);
 
-                                    switch ((int)logicEditorButtons[j].getFunc1())
+                                    switch (logicEditorButtons[j].getFunc1())
                                     {
                                         case 4:
-                                            sentenceSelected = (int)logicEditorButtons[j].getFunc2() + firstLogicSentence;
+                                            sentenceSelected = logicEditorButtons[j].getFunc2() + firstLogicSentence;
                                             if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                                                 world.gMap[world.getCurrentMap()].deleteLogic(sentenceSelected);
                                             else
@@ -1684,7 +1684,7 @@ namespace Xbox_360_Test_One
                     if (helpMenuState)
                     {
                         helpMenu--;
-                        playSound(10, false);
+                        playSound(SOUND_CLICK, false);
                         return;
                     }
 
@@ -1702,7 +1702,7 @@ namespace Xbox_360_Test_One
                     {
                         buttonPressed[i] = true;
                         helpMenu++;
-                        playSound(10, false);
+                        playSound(SOUND_CLICK, false);
                         return;
                     }
 
@@ -1753,10 +1753,10 @@ namespace Xbox_360_Test_One
                                 tempTest = new Rectangle(menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getPosX(), menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getPosY(), menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getSizeX(), menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getSizeY());
                                 if (mouseBase.Intersects(tempTest))
                                 {
-                                    playSound(10, false);
+                                    playSound(SOUND_CLICK, false);
                                     // func1 chooses the action and func2 its argument. Cases that
                                     // return stop the scan, so only one button acts.
-                                    switch ((int)menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getFunc1())
+                                    switch (menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getFunc1())
                                     {
                                         #region Checking Func1
 
@@ -1766,7 +1766,7 @@ namespace Xbox_360_Test_One
                                         case 0:
                                             // Moves to the menu whose index the button stores in
                                             // func2.
-                                            menuUI.setCurMenu((int)menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getFunc2());
+                                            menuUI.setCurMenu(menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getFunc2());
                                             return;
 
                                         case 1:
@@ -1833,7 +1833,7 @@ namespace Xbox_360_Test_One
                                             // Selection indexes are kept under 100; firstFile
                                             // scrolls the list one entry at a time within 0 to 99.
                                             if (menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getFunc2() + firstFile < 100)
-                                                selectedFile = (int)menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getFunc2() + firstFile;
+                                                selectedFile = menuUI.uiMenu[menuUI.getCurMenu()].uiButton[j].getFunc2() + firstFile;
                                             break;
 
                                         case 7:
@@ -1928,8 +1928,8 @@ namespace Xbox_360_Test_One
                                     tempTest = new Rectangle(logicEditorButtons[j].getPosX(), logicEditorButtons[j].getPosY(), logicEditorButtons[j].getSizeX(), logicEditorButtons[j].getSizeY());
                                     if (mouseBase.Intersects(tempTest))
                                     {
-                                        playSound(10, false);
-                                        switch ((int)logicEditorButtons[j].getFunc1())
+                                        playSound(SOUND_CLICK, false);
+                                        switch (logicEditorButtons[j].getFunc1())
                                         {
                                             #region CHECK THROUGH FUNC 1
 
@@ -2005,9 +2005,9 @@ namespace Xbox_360_Test_One
 
                                                     // Records which sentence and slot were clicked. The
                                                     // selector opens only if that sentence exists.
-                                                    sentencePositionSelected = (int)logicEditorButtons[j].getFunc2();
-                                                    sentenceSelected = (int)logicEditorButtons[j].getFunc2() + firstLogicSentence;
-                                                    sentenceIdSelected = (int)logicEditorButtons[j].getFunc3();
+                                                    sentencePositionSelected = logicEditorButtons[j].getFunc2();
+                                                    sentenceSelected = logicEditorButtons[j].getFunc2() + firstLogicSentence;
+                                                    sentenceIdSelected = logicEditorButtons[j].getFunc3();
 
                                                     if (editor.getEditorMode() == EDITOR_GLOBALLOGIC && sentenceSelected < world.gMap[world.getCurrentMap()].getLogicCount())
                                                     {
@@ -2094,8 +2094,8 @@ namespace Xbox_360_Test_One
                                     editorBase = new Rectangle(editorButtons[j].getPosX(), editorButtons[j].getPosY(), editorButtons[j].getSizeX(), editorButtons[j].getSizeY());
                                     if (mouseBase.Intersects(editorBase))
                                     {
-                                        playSound(10, false);
-                                        switch ((int)editorButtons[j].getFunc1())
+                                        playSound(SOUND_CLICK, false);
+                                        switch (editorButtons[j].getFunc1())
                                         {
 
                                             #region CHECKING FUNC 1
@@ -2163,11 +2163,11 @@ namespace Xbox_360_Test_One
                                                         // so remaining selections above the deleted index
                                                         // are lowered to match. For example, a selection [2,
                                                         // 5] becomes [.., 4] after object 2 is removed.
-                                                        int buffer = objList[k];
+                                                        int deletedIndex = objList[k];
                                                         world.gMap[world.getCurrentMap()].deleteObject(objList[k]);
 
                                                         for (int n = k; n < objListAmount; n++)
-                                                            if (objList[n] > buffer)
+                                                            if (objList[n] > deletedIndex)
                                                                 objList[n]--;
                                                     }
                                                 }
@@ -2233,15 +2233,15 @@ namespace Xbox_360_Test_One
                                         imageBase = new Rectangle(imageButtons[j].getPosX(), imageButtons[j].getPosY(), imageButtons[j].getSizeX(), imageButtons[j].getSizeY());
                                         if (mouseBase.Intersects(imageBase))
                                         {
-                                            playSound(10, false);
-                                            switch ((int)imageButtons[j].getFunc1())
+                                            playSound(SOUND_CLICK, false);
+                                            switch (imageButtons[j].getFunc1())
                                             {
                                                 case 0: // Commit image
 
-                                                    imageSelected = (int)imageButtons[j].getFunc2() + firstImage;
+                                                    imageSelected = imageButtons[j].getFunc2() + firstImage;
                                                     // Only image indexes 0 to 146 are applied; anything
                                                     // else ends the frame.
-                                                    if (imageSelected < 0 || imageSelected > 146)
+                                                    if (imageSelected < 0 || imageSelected > GAME_IMAGE_COUNT - 1)
                                                         return;
 
                                                     if (editor.getEditorMode() == EDITOR_TILE)
@@ -2321,11 +2321,11 @@ namespace Xbox_360_Test_One
                                 menuBase = new Rectangle(menuGE.uiMenu[menuGE.getCurMenu()].uiButton[j].getPosX(), menuGE.uiMenu[menuGE.getCurMenu()].uiButton[j].getPosY(), menuGE.uiMenu[menuGE.getCurMenu()].uiButton[j].getSizeX(), menuGE.uiMenu[menuGE.getCurMenu()].uiButton[j].getSizeY());
                                 if (mouseBase.Intersects(menuBase))
                                 {
-                                    playSound(10, false);
-                                    switch ((int)menuGE.uiMenu[menuGE.getCurMenu()].uiButton[j].getFunc1())
+                                    playSound(SOUND_CLICK, false);
+                                    switch (menuGE.uiMenu[menuGE.getCurMenu()].uiButton[j].getFunc1())
                                     {
                                         case 0:
-                                            menuGE.setCurMenu((int)menuGE.uiMenu[menuGE.getCurMenu()].uiButton[j].getFunc2());
+                                            menuGE.setCurMenu(menuGE.uiMenu[menuGE.getCurMenu()].uiButton[j].getFunc2());
                                             break;
 
                                         case 1:
@@ -2335,7 +2335,7 @@ namespace Xbox_360_Test_One
                                             break;
 
                                         case 2:
-                                            editor.setEditorMode((int)menuGE.uiMenu[menuGE.getCurMenu()].uiButton[j].getFunc2());
+                                            editor.setEditorMode(menuGE.uiMenu[menuGE.getCurMenu()].uiButton[j].getFunc2());
                                             return;
 
                                         case 3:
@@ -2438,7 +2438,7 @@ namespace Xbox_360_Test_One
                                         objListAmount = 1;
                                     }
 
-                                    playSound(10, false);
+                                    playSound(SOUND_CLICK, false);
                                     return;
                                 }
                             }
@@ -2462,7 +2462,7 @@ namespace Xbox_360_Test_One
 
                                     if (mouseBase.Intersects(tempTest))
                                     {
-                                        playSound(10, false);
+                                        playSound(SOUND_CLICK, false);
 
                                         padState = GamePad.GetState(playerIndex);
                                         if (padState.Triggers.Right > 0.0f)
@@ -2507,7 +2507,7 @@ namespace Xbox_360_Test_One
                         else if (gameState == STATE_SPLASH)
                         {
                             // Leaving this state stops sound 8 before returning to the menu.
-                            stopSound(8);
+                            stopSound(SOUND_INTRO);
                             gameState = STATE_MENU;
                         }
                     }

@@ -158,7 +158,7 @@ namespace Xbox_360_Test_One {
 
 		private float pMouseX, pMouseY;
 
-		//the ways sentences can be removed with the cancel button
+		//the highest word id each sentence slot allows
 		private const int S4_LENGTH = 0;
 		private const int S5_LENGTH = 46;
 		private const int S1_LENGTH = 33;

@@ -394,7 +394,7 @@ namespace Xbox_360_Test_One
             }
 
             //Draw a current game name out.
-            int tempCounter = 0;
+            int listRow = 0;
             // The pointer is hidden on menu 0 and while the video fills the screen.
             if (menuUI.getCurMenu() != 0)
             {
@@ -425,13 +425,13 @@ namespace Xbox_360_Test_One
 
                     if (i == selectedFile)
                     {
-                        spriteBatch.DrawString(font, i.ToString() + " " + fileNameList[i], new Vector2(760.0f, 250 + tempCounter * 30), Color.Yellow);
+                        spriteBatch.DrawString(font, i.ToString() + " " + fileNameList[i], new Vector2(760.0f, 250 + listRow * 30), Color.Yellow);
                     }
                     else
                     {
-                        spriteBatch.DrawString(font, i.ToString() + " " + fileNameList[i], new Vector2(760.0f, 250 + tempCounter * 30), Color.White);
+                        spriteBatch.DrawString(font, i.ToString() + " " + fileNameList[i], new Vector2(760.0f, 250 + listRow * 30), Color.White);
                     }
-                    tempCounter = tempCounter + 1;
+                    listRow = listRow + 1;
                 }
             }
 

@@ -59,18 +59,18 @@ namespace Xbox_360_Test_One
                         // from plain objects.
                         if (world.gMap[world.getCurrentMap()].gObject[i].getLogicCount() > 0) //If object has logic, highlight items with 1 condition
                         {                            
-                            renderGameSpriteColor((int)world.gMap[world.getCurrentMap()].gObject[i].getPosX(), (int)world.gMap[world.getCurrentMap()].gObject[i].getPosY(), (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().X, (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().Y, world.gMap[world.getCurrentMap()].gObject[i].objTex, world.gMap[world.getCurrentMap()].gObject[i].getTexIdent(), new Vector3(fader, fader, fader));                           
+                            renderGameSpriteColor(world.gMap[world.getCurrentMap()].gObject[i].getPosX(), world.gMap[world.getCurrentMap()].gObject[i].getPosY(), (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().X, (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().Y, world.gMap[world.getCurrentMap()].gObject[i].objTex, world.gMap[world.getCurrentMap()].gObject[i].getTexIdent(), new Vector3(fader, fader, fader));                           
                         }
                         else 
                         {
-                            renderGameSprite((int)world.gMap[world.getCurrentMap()].gObject[i].getPosX(), (int)world.gMap[world.getCurrentMap()].gObject[i].getPosY(), (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().X, (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().Y, world.gMap[world.getCurrentMap()].gObject[i].objTex, world.gMap[world.getCurrentMap()].gObject[i].getTexIdent());
+                            renderGameSprite(world.gMap[world.getCurrentMap()].gObject[i].getPosX(), world.gMap[world.getCurrentMap()].gObject[i].getPosY(), (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().X, (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().Y, world.gMap[world.getCurrentMap()].gObject[i].objTex, world.gMap[world.getCurrentMap()].gObject[i].getTexIdent());
                         }                        
 
                         //Highlight item if selected
                         if ((editor.getEditorMode() == EDITOR_OBJECT && i == editor.getCurrentObject() && objListAmount == 0) || //single
                             (editor.getEditorMode() == EDITOR_OBJECT && objListAmount > 0 && objectInList(i))) //multiple
                         {
-                            renderGameSprite((int)world.gMap[world.getCurrentMap()].gObject[i].getPosX(), (int)world.gMap[world.getCurrentMap()].gObject[i].getPosY(), (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().X, (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().Y, blur, -1);
+                            renderGameSprite(world.gMap[world.getCurrentMap()].gObject[i].getPosX(), world.gMap[world.getCurrentMap()].gObject[i].getPosY(), (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().X, (int)world.gMap[world.getCurrentMap()].gObject[i].getSize().Y, blur, -1);
                         }
                 }
             }
@@ -208,19 +208,19 @@ namespace Xbox_360_Test_One
             }
             else if (editor.getEditorMode() == EDITOR_OBJECT) // Object Editor
             {
-                string objDisplay = "";
+                string solidText = "";
                 // Any solid state other than 0 is shown as "Yes".
                 if(world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].getSolidState() == 0)
                 {
-                    objDisplay="No";                    
+                    solidText="No";                    
                 }
                 else 
                 {
-                    objDisplay = "Yes";
+                    solidText = "Yes";
                 }
                 // This assumes getCurrentObject() indexes an existing object on the current map,
                 // or the gObject lookup above fails.
-                spriteBatch.DrawString(font, " Object Editor | Object: " + editor.getCurrentObject() + " | Layer: " + world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].getLayer() + "/5 | Solid: " + objDisplay, new Vector2(50f, 530f), Color.Yellow);
+                spriteBatch.DrawString(font, " Object Editor | Object: " + editor.getCurrentObject() + " | Layer: " + world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].getLayer() + "/5 | Solid: " + solidText, new Vector2(50f, 530f), Color.Yellow);
                 spriteBatch.DrawString(font, " Controls", new Vector2(50f, 590f), Color.Yellow);
                 spriteBatch.DrawString(font, "     Move Cursor", new Vector2(50f, 620f), Color.White);
                 spriteBatch.DrawString(font, "     Move Camera", new Vector2(50f, 650f), Color.White);

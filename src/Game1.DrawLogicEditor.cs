@@ -278,7 +278,7 @@ namespace Xbox_360_Test_One
                 spriteBatch.Draw(opaqueBlur, newRectangle, Color.White);
 
                 //changing the selected word
-                int glogicId, tileScan=0;
+                int glogicId, idOffset=0;
                 // The sentence whose word is being chosen: the map's in global logic mode, else the
                 // current object's.
                 gameLogic chosenSentence = editor.getEditorMode() == EDITOR_GLOBALLOGIC ? world.gMap[world.getCurrentMap()].gLogic[sentenceSelected] : world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected];
@@ -292,20 +292,20 @@ namespace Xbox_360_Test_One
                     glogicId = 0;
                     if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                     {
-                        // The candidate id is the current value plus tileScan, so the first slot
+                        // The candidate id is the current value plus idOffset, so the first slot
                         // shows the current word itself.
-                        glogicId = world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan;
+                        glogicId = world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset;
                     }
                     else
                     {
-                        glogicId = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan;
+                        glogicId = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset;
                     }
 
-                    // "SKIP" ids take no row. tileScan moves on to the next id, and decrementing
+                    // "SKIP" ids take no row. idOffset moves on to the next id, and decrementing
                     // scanY keeps the slot count unchanged, so ten real words still appear.
                     if (logicIdToString(sentenceIdSelected,glogicId,sentenceSelected) == "SKIP")
                     {
-                        ++tileScan;
+                        ++idOffset;
                         --scanY;
                         continue;
                     }
@@ -315,27 +315,27 @@ namespace Xbox_360_Test_One
                     if(scanY == sentenceIdSelected)
                     {
                         //first render the selected image with a highlight
-                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == 17)
+                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == S5_CHANGEOBJTEX)
                             renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected != 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
                             //draws the sprite
                             if (editor.getEditorMode() == EDITOR_GLOBALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
-                                    && world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
+                                    && world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset >= 0)
                             {
                                 // The preview uses the texture of the object whose index is this
                                 // candidate id. It applies only when the previous word's type is
                                 // TYPE_OBJECT and the id is not negative.
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
-                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected)+ tileScan].getTexIdent());
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset].getTexIdent()],
+                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected)+ idOffset].getTexIdent());
                             }
 
                             if (editor.getEditorMode() == EDITOR_LOCALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
-                                    && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
+                                    && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset >= 0)
                             {
                                 // The same preview for the current object's own sentences.
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
-                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected)+ tileScan].getTexIdent());
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset].getTexIdent()],
+                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected)+ idOffset].getTexIdent());
                             }
                             // Sprites are given camera-adjusted coordinates while text is given
                             // plain screen coordinates. Both resolve to the same row on screen.
@@ -349,23 +349,23 @@ namespace Xbox_360_Test_One
                     {
                         // Non-selected slots follow the same preview rules as the selected slot,
                         // but with white text.
-                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == 17)
+                        if (glogicId < GAME_IMAGE_COUNT && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == S5_CHANGEOBJTEX)
                             renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected != 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
                             //draws the sprite
                             if (editor.getEditorMode() == EDITOR_GLOBALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
-                                && world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
+                                && world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset >= 0)
                             {
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
-                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent());
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset].getTexIdent()],
+                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset].getTexIdent());
                             }
 
                             if (editor.getEditorMode() == EDITOR_LOCALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
-                                    && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan >= 0)
+                                    && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset >= 0)
                             {
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent()],
-                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + tileScan].getTexIdent());
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset].getTexIdent()],
+                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) + idOffset].getTexIdent());
                             }
                             spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId, sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * 50), Color.White);
                         }
@@ -374,12 +374,12 @@ namespace Xbox_360_Test_One
                     }
                     // Both counters advance together. The id steps by one and the row moves down
                     // one for every word actually drawn.
-                    ++tileScan;
+                    ++idOffset;
                     ++positionSelected;
                 }
                 
                 //changing the words below the selected one
-                tileScan = 0;
+                idOffset = 0;
                 // The second pass walks to lower ids and moves one row up per word, so smaller ids
                 // are listed above the current word.
                 positionSelected = sentencePositionSelected;
@@ -388,20 +388,20 @@ namespace Xbox_360_Test_One
                     glogicId = 0;
                     if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                     {
-                        // Subtracting tileScan can go below zero. That is why the preview checks
+                        // Subtracting idOffset can go below zero. That is why the preview checks
                         // in this pass test glogicId >= 0, in place of the upper GAME_IMAGE_COUNT
                         // bound used above.
-                        glogicId = world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan;
+                        glogicId = world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - idOffset;
                     }
                     else
                     {
-                        glogicId = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan;
+                        glogicId = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - idOffset;
                     }
 
                     // "SKIP" ids are passed over here too, without using up one of the ten slots.
                     if (logicIdToString(sentenceIdSelected, glogicId, sentenceSelected) == "SKIP")
                     {
-                        ++tileScan;
+                        ++idOffset;
                         --scanY;
                         continue;
                     }
@@ -417,26 +417,26 @@ namespace Xbox_360_Test_One
                     {
                         // The image preview only needs a lower bound in this pass, because ids
                         // only fall from the current value.
-                        if (glogicId >= 0 && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == 17)
+                        if (glogicId >= 0 && sentenceIdSelected == 7 && chosenSentence.getLogicId(6) == S5_CHANGEOBJTEX)
                             renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[glogicId], glogicId);
                         else if (sentenceIdSelected!=0 && glogicId >= 0 && glogicId < world.gMap[world.getCurrentMap()].getObjectCount())
                         {
                             //draws the sprite
                             if (editor.getEditorMode() == EDITOR_GLOBALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
-                                && world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan >= 0)
+                                && world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - idOffset >= 0)
                             {
-                                // The object index is the current value minus tileScan, guarded to
+                                // The object index is the current value minus idOffset, guarded to
                                 // be non-negative. The object-count check above bounds it from the
                                 // top.
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent()],
-                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent());
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - idOffset].getTexIdent()],
+                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - idOffset].getTexIdent());
                             }
 
                             if (editor.getEditorMode() == EDITOR_LOCALLOGIC && logicIdToType(sentenceIdSelected - 1, world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected - 1)) == TYPE_OBJECT
-                                && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan >= 0)
+                                && world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - idOffset >= 0)
                             {
-                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent()],
-                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - tileScan].getTexIdent());
+                                renderGameSprite(120 + newXPos + (int)camera.X, 124 + positionSelected * 50 + (int)camera.Y, 50, 50, gameTex[world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - idOffset].getTexIdent()],
+                                    world.gMap[world.getCurrentMap()].gObject[world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceSelected].getLogicId(sentenceIdSelected) - idOffset].getTexIdent());
                             }
                             spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId, sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * 50), Color.White);
                         }
@@ -444,7 +444,7 @@ namespace Xbox_360_Test_One
                             spriteBatch.DrawString(font, logicIdToString(sentenceIdSelected, glogicId,sentenceSelected), new Vector2(120 + newXPos, 124 + positionSelected * 50), Color.White);
                     }
                     
-                    ++tileScan;
+                    ++idOffset;
                     // Decrementing moves the row upward. With sentencePositionSelected at 3, the
                     // fourth word below the current one reaches row -1, above the first sentence
                     // row.
@@ -462,7 +462,7 @@ namespace Xbox_360_Test_One
                 spriteBatch.Draw(editorBackground, newRectangle, Color.White);
 
                 // The panel always shows the stored word, not a scrolled candidate, because
-                // tileScan is not applied here.
+                // idOffset is not applied here.
                 glogicId = 0;
                 if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
                 {

@@ -80,7 +80,7 @@ namespace Xbox_360_Test_One
         /// </summary>
         void renderGameSpriteColor(int x, int y, int w, int h, Texture2D tex, int texId, Vector3 color)
         {
-            int animRow = 0;
+            int animFrame = 0;
             Rectangle sourceRect = new Rectangle();
             Rectangle destinationRect = new Rectangle();
             // A null texture falls back to gameTex[0] and its id is forced to 0, so the animation
@@ -119,14 +119,14 @@ namespace Xbox_360_Test_One
                     // 6 up frame 3, so the strip is read 200 pixels per step: currentFrame 5 reads
                     // from X = 400.
                     if (currentFrame < 2)
-                        animRow = 0;
+                        animFrame = 0;
                     else if (currentFrame < 4)
-                        animRow = 1;
+                        animFrame = 1;
                     else if (currentFrame < 6)
-                        animRow = 2;
+                        animFrame = 2;
                     else
-                        animRow = 3;
-                    sourceRect.X = 200 * animRow;
+                        animFrame = 3;
+                    sourceRect.X = 200 * animFrame;
                     sourceRect.Y = 0;
                     sourceRect.Width = 200;
                     sourceRect.Height = 177;
@@ -140,13 +140,12 @@ namespace Xbox_360_Test_One
             }
             else//standard drawing
             {
-                // In the plain path this rectangle is the destination on screen, and the whole
-                // texture is scaled into it.
-                sourceRect.X = x - (int)camera.X;
-                sourceRect.Y = y - (int)camera.Y;
-                sourceRect.Width = w;
-                sourceRect.Height = h;
-                this.spriteBatch.Draw(tex, sourceRect, new Color(color.X, color.Y, color.Z));
+                // The whole texture is scaled into the destination.
+                destinationRect.X = x - (int)camera.X;
+                destinationRect.Y = y - (int)camera.Y;
+                destinationRect.Width = w;
+                destinationRect.Height = h;
+                this.spriteBatch.Draw(tex, destinationRect, new Color(color.X, color.Y, color.Z));
             }
 
         }

@@ -17,15 +17,15 @@ namespace Xbox_360_Test_One
     {
         protected override void LoadContent()
         {
-            float scaleYFromMenu, scaleXFromMenu;
+            float scaleY, scaleX;
             Viewport vp = graphics.GraphicsDevice.Viewport;
             // Every layout coordinate below is written for a 1280x720 screen, and SpriteScale
             // stretches it to the real viewport. A 1920x1080 viewport gives 1.5 on both axes, and
             // a 640x480 one gives 0.5 across and about 0.667 down.
-            scaleXFromMenu = vp.Width / 1280.0f;
-            scaleYFromMenu = graphics.GraphicsDevice.Viewport.Height / 720.0f;
+            scaleX = vp.Width / 1280.0f;
+            scaleY = graphics.GraphicsDevice.Viewport.Height / 720.0f;
             // Z stays at 1 so the scale only changes X and Y and leaves depth alone.
-            SpriteScale = Matrix.CreateScale(scaleXFromMenu, scaleYFromMenu, 1f);
+            SpriteScale = Matrix.CreateScale(scaleX, scaleY, 1f);
             //load all content (textures, sound, etc).
             Texture2D defaultTex = Content.Load<Texture2D>("default");
             noneTex = Content.Load<Texture2D>("none");
@@ -945,7 +945,7 @@ namespace Xbox_360_Test_One
 
             //Text Boxes
 
-            int num = 0;
+            int cell = 0;
 
             // Builds the logic grid: 9 rows of 8 text boxes, 72 buttons in all. Buttons 0 to 4 are
             // set above, so these take indices 5 to 76, which fits in the 100 created.
@@ -979,18 +979,18 @@ namespace Xbox_360_Test_One
 
                     // All grid cells use the "none" texture, so they are hit areas with nothing
                     // drawn for them here.
-                    logicEditorButtons[5 + num].buttonTex = noneTex;
-                    logicEditorButtons[5 + num].setSize(200, 50);
+                    logicEditorButtons[5 + cell].buttonTex = noneTex;
+                    logicEditorButtons[5 + cell].setSize(200, 50);
                     // Every column is 200 wide, but some gaps are smaller than that, so
                     // neighbouring boxes can overlap on screen. Rows step down by 50 from Y 124.
-                    logicEditorButtons[5 + num].setPos(120 + totalWidth, 124 + (i * 50));
-                    logicEditorButtons[5 + num].setFunc1(4);
+                    logicEditorButtons[5 + cell].setPos(120 + totalWidth, 124 + (i * 50));
+                    logicEditorButtons[5 + cell].setFunc1(4);
                     // func2 holds the row and func3 the column, so the handler can find the cell
                     // from those two values alone.
-                    logicEditorButtons[5 + num].setFunc2(i);
-                    logicEditorButtons[5 + num].setFunc3(j);
+                    logicEditorButtons[5 + cell].setFunc2(i);
+                    logicEditorButtons[5 + cell].setFunc3(j);
 
-                    num++;
+                    cell++;
                 }
             }
 

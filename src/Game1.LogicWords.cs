@@ -19,31 +19,27 @@ namespace Xbox_360_Test_One
         /// Converts both IDs and "real values" from various editor quantities, such as sounds, and displays 
         /// to a MULTITUDE of string definitions
         /// </summary>
-        private string logicIdToString(int idPlace, int idValue, int idSentenceReal)
+        private string logicIdToString(int idPlace, int idValue, int sentenceIndex)
         {
             bool gmUse = false;
             int whenLogic = 0;
             string gPhrase;
 
-            int sentenceReal;
-
-            // Editor mode 8 edits the logic owned by the current map, and every other mode edits
-            // the logic of the currently selected object. The two sentence lists are separate, so
-            // idSentenceReal must index the list that matches the mode.
+            // EDITOR_GLOBALLOGIC edits the logic owned by the current map, and every other mode
+            // edits the logic of the currently selected object. The two sentence lists are
+            // separate, so sentenceIndex must index the list that matches the mode.
             if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
             {
-                sentenceReal = idSentenceReal;
                 gmUse = true;
                 // The sentence's own slot 0 choice (its When/While or button trigger) is read
                 // first, because several later slots hide choices depending on what kind of
                 // trigger started the sentence.
-                whenLogic = world.gMap[world.getCurrentMap()].gLogic[sentenceReal].getLogicId(0);
+                whenLogic = world.gMap[world.getCurrentMap()].gLogic[sentenceIndex].getLogicId(0);
             }
             else
             {
-                sentenceReal = idSentenceReal;
                 gmUse = false;
-                whenLogic = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceReal].getLogicId(0);
+                whenLogic = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceIndex].getLogicId(0);
             }
 
             // Slot 0 holds the sentence's trigger. If a value has no case here, it falls through
@@ -152,28 +148,28 @@ namespace Xbox_360_Test_One
             // a slot 1 value of 0 shows "P." and 1 shows "R.".
             if (idPlace == 1 || idPlace == 4 || idPlace == 7)
             {
-                int secondId = 0;
+                int previousId = 0;
 
                 // The previous slot is read from the same logic list that whenLogic came from, so
                 // that map and object sentences resolve their value types separately.
                 if (gmUse)
                 {
-                    secondId = world.gMap[world.getCurrentMap()].gLogic[sentenceReal].getLogicId(idPlace - 1);
+                    previousId = world.gMap[world.getCurrentMap()].gLogic[sentenceIndex].getLogicId(idPlace - 1);
                 }
                 else
                 {
-                    secondId = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceReal].getLogicId(idPlace - 1);
+                    previousId = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceIndex].getLogicId(idPlace - 1);
                 }
 
                 // Type codes come from logicIdToType: 0 object index, 1 no value, 2 global score
                 // ID, 4 press or release, 5 plain non-negative number, 6 phrase, 7 image, 8 map, 9
                 // sound. Any value outside a type's range is shown as an empty string rather than
                 // a number.
-                int isItAWhenArith = logicIdToType(idPlace - 1, secondId);
+                int valueType = logicIdToType(idPlace - 1, previousId);
 
                 // Type 5 has no upper limit here. Any value from 0 up is shown as the number
                 // itself, for example a timer of 250 shows "250".
-                if (isItAWhenArith == TYPE_POSVALUE)
+                if (valueType == TYPE_POSVALUE)
                 {
                     if (idValue >= 0)
                     {
@@ -182,7 +178,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_OBJECT)
+                else if (valueType == TYPE_OBJECT)
                 {
                     // Object values must index an object that exists on the current map. If the
                     // map has 4 objects, 0 to 3 are shown and 4 is blank.
@@ -193,7 +189,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_MAP)
+                else if (valueType == TYPE_MAP)
                 {
                     // Map values are limited by how many maps the world holds, not by the current
                     // map.
@@ -204,7 +200,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_IMAGE)
+                else if (valueType == TYPE_IMAGE)
                 {
                     // Image values run from 0 to GAME_IMAGE_COUNT - 1, so 0 to 146.
                     if (idValue >= 0 && idValue < GAME_IMAGE_COUNT)
@@ -214,10 +210,10 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_SOUND)
+                else if (valueType == TYPE_SOUND)
                 {
                     //should be the amount of SFX
-                    if (idValue >= 0 && idValue < 21)
+                    if (idValue >= 0 && idValue < SOUND_COUNT)
                     {
                         // Sound values are shown by name rather than number. The range 0 to 20 has
                         // to match the number of names getSFXName can return.
@@ -226,7 +222,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_GLOBALSCORE)
+                else if (valueType == TYPE_GLOBALSCORE)
                 {
                     // Global score IDs share the DEFAULT_LOGIC_COUNT limit, so they run from 0 to
                     // 49.
@@ -237,7 +233,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_PUSHRELEASE)
+                else if (valueType == TYPE_PUSHRELEASE)
                 {
                     // 0 means pushed and 1 means released. These abbreviations pair with "is
                     // pushed in." and "is released." in logicIdToDescription.
@@ -252,12 +248,12 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_NONE)
+                else if (valueType == TYPE_NONE)
                 {
                     // Type 1 slots take no value, so they stay empty whatever is stored there.
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_MESSAGE)
+                else if (valueType == TYPE_MESSAGE)
                 {
                     gPhrase = "";
 
@@ -865,7 +861,7 @@ namespace Xbox_360_Test_One
         /// Converts both IDs and "real values" to lengthy descriptions of these logical statements 
         /// and values.
         /// </summary>
-        private string logicIdToDescription(int idPlace, int idValue, int idSentenceReal)
+        private string logicIdToDescription(int idPlace, int idValue, int sentenceIndex)
         {
             bool gmUse = false;
 
@@ -963,26 +959,26 @@ namespace Xbox_360_Test_One
 
             if (idPlace == 1 || idPlace == 4 || idPlace == 7)
             {
-                int secondId = 0;
+                int previousId = 0;
 
                 if (gmUse)
                 {
-                    secondId = world.gMap[world.getCurrentMap()].gLogic[idSentenceReal].getLogicId(idPlace - 1);
+                    previousId = world.gMap[world.getCurrentMap()].gLogic[sentenceIndex].getLogicId(idPlace - 1);
                 }
                 else
                 {
-                    secondId = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[idSentenceReal].getLogicId(idPlace - 1);
+                    previousId = world.gMap[world.getCurrentMap()].gObject[editor.getCurrentObject()].gLogic[sentenceIndex].getLogicId(idPlace - 1);
                 }
 
-                int isItAWhenArith = logicIdToType(idPlace - 1, secondId);
+                int valueType = logicIdToType(idPlace - 1, previousId);
 
                 // Number slots show the same prompt whatever the current value, including negative
                 // values.
-                if (isItAWhenArith == TYPE_POSVALUE)
+                if (valueType == TYPE_POSVALUE)
                 {
                     return "Select a positive value for this slot.";
                 }
-                else if (isItAWhenArith == TYPE_OBJECT)
+                else if (valueType == TYPE_OBJECT)
                 {
                     if (idValue >= 0 && idValue < world.gMap[world.getCurrentMap()].getObjectCount())
                     {
@@ -991,7 +987,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_MAP)
+                else if (valueType == TYPE_MAP)
                 {
                     if (idValue >= 0 && idValue < world.getMapCount())
                     {
@@ -1000,7 +996,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_IMAGE)
+                else if (valueType == TYPE_IMAGE)
                 {
                     if (idValue >= 0 && idValue < GAME_IMAGE_COUNT)
                     {
@@ -1009,7 +1005,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_GLOBALSCORE)
+                else if (valueType == TYPE_GLOBALSCORE)
                 {
                     if (idValue >= 0 && idValue < DEFAULT_LOGIC_COUNT)
                     {
@@ -1018,7 +1014,7 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_PUSHRELEASE)
+                else if (valueType == TYPE_PUSHRELEASE)
                 {
                     // These sentences finish the "When the ... Button..." descriptions of slot 0.
                     if (idValue == 0)
@@ -1032,11 +1028,11 @@ namespace Xbox_360_Test_One
 
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_NONE)
+                else if (valueType == TYPE_NONE)
                 {
                     return "";
                 }
-                else if (isItAWhenArith == TYPE_MESSAGE)
+                else if (valueType == TYPE_MESSAGE)
                 {
                     // The phrase text itself serves as the help text, so no range test is made
                     // here.

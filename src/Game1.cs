@@ -309,21 +309,20 @@ namespace Xbox_360_Test_One {
 		private const int TYPE_MAP					= 8;
 		private const int TYPE_SOUND				= 9;
 
-		private void findFiles(StorageDevice device2) {
+		private void findFiles(StorageDevice device) {
 			fileNameCounter = 0;
 			fileNameList = new string[100];
-			if (device2 == null || !device2.IsConnected) {
+			if (device == null || !device.IsConnected) {
 				errorTimer = DEFAULT_ERROR_TIMER;
 				errorMsg = 9;
 				return;
 			}
-			StorageContainer container = device2.OpenContainer("VC Storage");
+			StorageContainer container = device.OpenContainer("VC Storage");
 			ICollection<string> files = Directory.GetFiles(container.Path);
-			foreach (string g in files) {
+			foreach (string filePath in files) {
 				if (fileNameCounter < 100) {
-					int d = g.LastIndexOf(Path.DirectorySeparatorChar);
-					string fName = g.Remove(0, d + 1);
-					fileNameList[fileNameCounter] = fName;
+					int lastSeparator = filePath.LastIndexOf(Path.DirectorySeparatorChar);
+					fileNameList[fileNameCounter] = filePath.Remove(0, lastSeparator + 1);
 				}
 				fileNameCounter++;
 			}
@@ -362,7 +361,7 @@ namespace Xbox_360_Test_One {
 					world.gMap[mp].gObject[i].setSolidState(1);
 					world.gMap[mp].gObject[i].setTexIdent(28);
 					for (int j = 0; j < world.gMap[mp].gObject[i].getLogicCount(); j++) {
-						for (int k = 0; k < 10; k++) {
+						for (int k = 0; k < gameLogic.LOGIC_ID_AMOUNT; k++) {
 							world.gMap[mp].gObject[i].gLogic[j].setLogicId(k, 0);
 						}
 						world.gMap[mp].gObject[i].gLogic[j].setExecuted(false);
@@ -373,7 +372,7 @@ namespace Xbox_360_Test_One {
 
 				//clear local logic sentence data
 				for (int j = 0; j < world.gMap[mp].getLogicCount(); j++) {
-					for (int k = 0; k < 10; k++) {
+					for (int k = 0; k < gameLogic.LOGIC_ID_AMOUNT; k++) {
 						world.gMap[mp].gLogic[j].setLogicId(k, 0);
 					}
 					world.gMap[mp].gLogic[j].setExecuted(false);
@@ -408,16 +407,16 @@ namespace Xbox_360_Test_One {
 		/// function that loads the demo cartridges from content onto the storage device
 		/// return: void
 		/// </summary>
-		/// <param name="device2"></param>
-		private void DoCopyDemos(StorageDevice device2) {
+		/// <param name="device"></param>
+		private void DoCopyDemos(StorageDevice device) {
 			string source ="", dest="";
 
-			if (device2 == null || !device2.IsConnected) {
+			if (device == null || !device.IsConnected) {
 				errorTimer = DEFAULT_ERROR_TIMER;
 				errorMsg = 9;
 				return;
 			}
-			StorageContainer container = device2.OpenContainer("VC Storage");
+			StorageContainer container = device.OpenContainer("VC Storage");
 
 			source = Path.Combine(StorageContainer.TitleLocation, "Content/demos/akinotoki.dem");
 			dest = Path.Combine(container.Path, "VC-AkiNoToki");
@@ -479,15 +478,15 @@ namespace Xbox_360_Test_One {
 		/// Writes the map, local and global logic sentence data to the storage device.
 		/// return: void
 		/// </summary>
-		/// <param name="device2"></param>
-		private void DoSaveGame(StorageDevice device2) {
+		/// <param name="device"></param>
+		private void DoSaveGame(StorageDevice device) {
 			if (Guide.IsTrialMode) {
 				errorTimer = DEFAULT_ERROR_TIMER;
 				errorMsg = 6;
 				return;
 			}
 
-			if (device2 == null || !device2.IsConnected) {
+			if (device == null || !device.IsConnected) {
 				errorTimer = DEFAULT_ERROR_TIMER;
 				errorMsg = 9;
 				return;
@@ -499,7 +498,7 @@ namespace Xbox_360_Test_One {
 				world.setGameName("default");
 			}
 
-			StorageContainer container = device2.OpenContainer("VC Storage");
+			StorageContainer container = device.OpenContainer("VC Storage");
 			string filePath = Path.Combine(container.Path, world.getGameName());
 			FileStream file = File.Open(filePath, FileMode.Create);
 			StreamWriter fileStream = new StreamWriter(file);
@@ -533,7 +532,7 @@ namespace Xbox_360_Test_One {
 					fileStream.WriteLine(world.gMap[i].gObject[m].getVisibleState());
 
 					for (int n = 0; n < world.gMap[i].gObject[m].getLogicCount(); n++) {
-						for (int q = 0; q < 10; q++) {
+						for (int q = 0; q < gameLogic.LOGIC_ID_AMOUNT; q++) {
 							fileStream.WriteLine(world.gMap[i].gObject[m].gLogic[n].getLogicId(q));
 						}
 					}
@@ -542,7 +541,7 @@ namespace Xbox_360_Test_One {
 				fileStream.WriteLine(world.gMap[i].getLogicCount());
 
 				for (int m = 0; m < world.gMap[i].getLogicCount(); m++) {
-					for (int n = 0; n < 10; n++) {
+					for (int n = 0; n < gameLogic.LOGIC_ID_AMOUNT; n++) {
 						fileStream.WriteLine(world.gMap[i].gLogic[m].getLogicId(n));
 					}
 				}
@@ -618,7 +617,7 @@ namespace Xbox_360_Test_One {
 					world.gMap[i].gObject[j].setVisibleState(Convert.ToInt32(fileStream.ReadLine()));
 
 					for (int k = 0; k < world.gMap[i].gObject[j].getLogicCount(); k++) {
-						for (int o = 0; o < 10; o++) {
+						for (int o = 0; o < gameLogic.LOGIC_ID_AMOUNT; o++) {
 							world.gMap[i].gObject[j].gLogic[k].setLogicId(o, Convert.ToInt32(fileStream.ReadLine()));
 						}
 					}
@@ -627,7 +626,7 @@ namespace Xbox_360_Test_One {
 				world.gMap[i].setLogicCount(Convert.ToInt32(fileStream.ReadLine()));
 
 				for (int j = 0; j < world.gMap[i].getLogicCount(); j++) {
-					for (int k = 0; k < 10; k++) {
+					for (int k = 0; k < gameLogic.LOGIC_ID_AMOUNT; k++) {
 						world.gMap[i].gLogic[j].setLogicId(k, Convert.ToInt32(fileStream.ReadLine()));
 					}
 				}
@@ -671,7 +670,7 @@ namespace Xbox_360_Test_One {
 			}
 			Rectangle spriteSrc = new Rectangle();
 			Rectangle spriteDst = new Rectangle();
-			int t = 0;
+			int animFrame = 0;
 
 			if (isAnimated(texId)) {
 				//normal animated textures
@@ -691,18 +690,18 @@ namespace Xbox_360_Test_One {
 				//special animated textures
 				if (texId == 60) {
 					if (currentFrame < 2) {
-						t = 0;
+						animFrame = 0;
 					}
 					else if (currentFrame < 4) {
-						t = 1;
+						animFrame = 1;
 					}
 					else if (currentFrame < 6) {
-						t = 2;
+						animFrame = 2;
 					}
 					else {
-						t = 3;
+						animFrame = 3;
 					}
-					spriteSrc.X = 200 * t;
+					spriteSrc.X = 200 * animFrame;
 					spriteSrc.Y = 0;
 					spriteSrc.Width = 200;
 					spriteSrc.Height = 177;
@@ -717,12 +716,12 @@ namespace Xbox_360_Test_One {
 			}
 			else {
 				//all other textures
-				spriteSrc.X = x - (int)camera.X;
-				spriteSrc.Y = y - (int)camera.Y;
-				spriteSrc.Width = w;
-				spriteSrc.Height = h;
+				spriteDst.X = x - (int)camera.X;
+				spriteDst.Y = y - (int)camera.Y;
+				spriteDst.Width = w;
+				spriteDst.Height = h;
 
-				spriteBatch.Draw(tex, spriteSrc, Color.White);
+				spriteBatch.Draw(tex, spriteDst, Color.White);
 			}
 		}
 	}

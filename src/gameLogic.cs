@@ -14,8 +14,8 @@ namespace Xbox_360_Test_One
         {
             // A sentence is a fixed array of ten ids. It starts with all ids zero, not executed,
             // and executed time zero.
-            logicId = new int[10];
-            for (int i = 0; i < 10; i++)
+            logicId = new int[LOGIC_ID_AMOUNT];
+            for (int i = 0; i < LOGIC_ID_AMOUNT; i++)
             {
                 logicId[i] = 0;
             }
@@ -32,7 +32,7 @@ namespace Xbox_360_Test_One
             // Copies the ids into the new sentence's own array, so the clone and this sentence
             // never share logicId.
             gameLogic newLogic = new gameLogic();
-            for(int i=0; i<10; i++)
+            for(int i=0; i<LOGIC_ID_AMOUNT; i++)
             {
                 newLogic.logicId[i] = logicId[i];
             }
@@ -50,7 +50,7 @@ namespace Xbox_360_Test_One
         public void setLogicId(int id, int newval)
         {
             // A position outside 0-9 is ignored and nothing changes.
-            if (id >= 0 && id < 10)
+            if (id >= 0 && id < LOGIC_ID_AMOUNT)
             {
                 logicId[id] = newval;
             }

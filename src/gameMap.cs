@@ -97,7 +97,7 @@ namespace Xbox_360_Test_One
                 {
                     gLogic[i] = gLogic[i + 1].Clone();
                 }
-                for (int i = 0; i < 10; i++)
+                for (int i = 0; i < gameLogic.LOGIC_ID_AMOUNT; i++)
                 {
                     gLogic[logicCount - 1].setLogicId(i, 0);
                 }
@@ -243,7 +243,7 @@ namespace Xbox_360_Test_One
                 {
                     gObject[objectCount].gLogic[i].setExecuted(gObject[obj].gLogic[i].getExecuted());
                     gObject[objectCount].gLogic[i].setExecutedTime(gObject[obj].gLogic[i].getExecutedTime());
-                    for (int j = 0; j < 10; j++)
+                    for (int j = 0; j < gameLogic.LOGIC_ID_AMOUNT; j++)
                     {
                         if (j == 1)//Keep same reference if pointing to Map and not an Object
                         {
@@ -312,7 +312,7 @@ namespace Xbox_360_Test_One
                     {
                         gObject[i].gLogic[j].setExecuted(gObject[i + 1].gLogic[j].getExecuted());
                         gObject[i].gLogic[j].setExecutedTime(gObject[i + 1].gLogic[j].getExecutedTime());
-                        for (int k = 0; k < 10; k++)
+                        for (int k = 0; k < gameLogic.LOGIC_ID_AMOUNT; k++)
                         {
                             gObject[i].gLogic[j].setLogicId(k, gObject[i + 1].gLogic[j].getLogicId(k));
                         }

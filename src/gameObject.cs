@@ -66,7 +66,7 @@ namespace Xbox_360_Test_One
             newObj.score = this.score;
             for (int i = 0; i < logicCount; i++)
             {
-                for (int j = 0; j < 10; j++)
+                for (int j = 0; j < gameLogic.LOGIC_ID_AMOUNT; j++)
                 {
                     // Copies id by id into the new object's sentences, so no sentence is shared
                     // with the source.
@@ -102,7 +102,7 @@ namespace Xbox_360_Test_One
                 {
                     gLogic[i] = gLogic[i + 1].Clone();
                 }
-                for (int i = 0; i < 10; i++)
+                for (int i = 0; i < gameLogic.LOGIC_ID_AMOUNT; i++)
                 {
                     // Only the ids are reset. The executed flag and time in that slot are left as
                     // they were.

@@ -223,7 +223,7 @@ namespace Xbox_360_Test_One
                     }
                     for (int j = 0; j < gMap[i + 1].getLogicCount(); j++)
                     {
-                        for (int k = 0; k < 10; k++)
+                        for (int k = 0; k < gameLogic.LOGIC_ID_AMOUNT; k++)
                         {
                             // The ids of map sentences are copied here, then their executed flag
                             // and time.

@@ -17,7 +17,8 @@ namespace Xbox_360_Test_One
         /// <summary>
         /// Draws one editor frame inside a single sprite batch: map tiles, then objects by layer,
         /// then either the logic editor or the menu UI, help text and controller hints for the
-        /// current editor mode. Modes 8 and 10 end the frame inside displayGameLogicEditor.
+        /// current editor mode. EDITOR_GLOBALLOGIC and EDITOR_LOCALLOGIC end the frame inside
+        /// displayGameLogicEditor.
         /// </summary>
         private void displayGameEditor()
         {

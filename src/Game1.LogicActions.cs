@@ -108,9 +108,9 @@ namespace Xbox_360_Test_One
                     spriteBatch.DrawString(font, world.gMap[world.getCurrentMap()].gObject[sentence[7]].getScore().ToString(), new Vector2(world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosX() - camera.X, world.gMap[world.getCurrentMap()].gObject[sentence[1]].getPosY() - camera.Y - 30), Color.White);
                     spriteBatch.End();
                     break;
-                // gameState 5 is test play from the editor, which returns to the editor. gameState
-                // 1 is a loaded game, which goes back to menu 1. Any other state leaves this
-                // action with no effect.
+                // STATE_TEST is test play from the editor, which returns to the editor. STATE_PLAY
+                // is a loaded game, which goes back to menu 1. Any other state leaves this action
+                // with no effect.
                 case S5_ENDGAME:
                     /* End Game - Go To Main Menu */
                     if (gameState == STATE_TEST)
@@ -749,7 +749,7 @@ namespace Xbox_360_Test_One
         }
 
         /// <summary>
-        /// Plays the intro video only while on the main menu (gameState 0). The full version uses
+        /// Plays the intro video only while on the main menu (STATE_MENU). The full version uses
         /// menu 1, and trial mode uses menu 7; on any other screen the video is paused so it can
         /// resume where it left off.
         /// </summary>

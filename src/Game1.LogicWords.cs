@@ -865,8 +865,8 @@ namespace Xbox_360_Test_One
         {
             bool gmUse = false;
 
-            // Mode 8 again selects map logic. Here it only decides which list the previous slot is
-            // read from and which actions are hidden.
+            // EDITOR_GLOBALLOGIC again selects map logic. Here it only decides which list the
+            // previous slot is read from and which actions are hidden.
             if (editor.getEditorMode() == EDITOR_GLOBALLOGIC)
             {
                 gmUse = true;

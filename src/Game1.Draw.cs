@@ -414,8 +414,8 @@ namespace Xbox_360_Test_One
                 spriteBatch.DrawString(font, "Game Listing", new Vector2(760.0f, 215.0f), Color.White);
 
                 // At most 10 names are shown, starting at firstFile, and the loop stops at the
-                // last file. Rows begin at 250 and are 30 pixels apart, so the
-                // fourth row sits 90 pixels below the first.
+                // last file. Rows begin at 250 and are 30 pixels apart, so the fourth row sits 90
+                // pixels below the first.
                 for (int i = firstFile; i < (firstFile + 10); i++)
                 {
                     if (i > (fileNameCounter - 1))

@@ -359,9 +359,9 @@ namespace Xbox_360_Test_One
 
             //Selection Buttons
             menuUI.uiMenu[2].uiButton[4].buttonTex = Content.Load<Texture2D>("none");
-            // List rows are 300x30. The first sits at 250, and the rest step 30 px
-            // down from 280 to 520. func1 6 marks them as list rows, and func2 0 to 9 is the row
-            // on the visible page.
+            // List rows are 300x30. The first sits at 250, and the rest step 30 px down from 280
+            // to 520. func1 6 marks them as list rows, and func2 0 to 9 is the row on the visible
+            // page.
             menuUI.uiMenu[2].uiButton[4].setSize(300, 30);
             menuUI.uiMenu[2].uiButton[4].setPos(740, 250);
             menuUI.uiMenu[2].uiButton[4].setFunc1(6);
